@@ -1,0 +1,530 @@
+using System;
+using System.Windows.Forms;
+
+namespace TrendView
+{
+    public partial class frmMain : System.Windows.Forms.Form
+    {
+        int hotkeyMainId;
+        int hotkeyScannerId;
+        int hotkeyManagerId;
+
+        private System.Windows.Forms.Label infoLabel;
+        private System.Windows.Forms.Splitter mainSplitter;
+        private System.Windows.Forms.Panel chartPanel;
+        private Basics.ChartContainer chartContainer;
+        private System.Windows.Forms.ToolStripContainer toolStripContainer;
+        private System.Windows.Forms.MenuStrip mainMenu;
+        private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
+        private System.Windows.Forms.ToolStripSeparator fileMenuSeparator;
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStrip mainToolStrip;
+        private System.Windows.Forms.ToolStripButton mouseValueButton;
+        private System.Windows.Forms.ToolStrip drawToolStrip;
+        private System.Windows.Forms.ToolStripButton zoomInButton;
+        private System.Windows.Forms.ToolStripButton zoomOutButton;
+        private System.Windows.Forms.ToolStripButton resetZoomButton;
+        private System.Windows.Forms.ToolStrip indicatorToolStrip;
+        private System.Windows.Forms.ToolStripDropDownButton indicatorDropDownButton;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem6;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem8;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem9;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem10;
+        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem11;
+        private System.Windows.Forms.TabControl mainTabControl;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.TabPage tabPage2;
+        private System.Windows.Forms.ToolStripMenuItem menuItem1;
+        private System.Windows.Forms.ToolStripMenuItem menuItem2;
+        private System.Windows.Forms.ToolStripMenuItem menuItem3;
+        private System.Windows.Forms.ToolStripMenuItem menuItem4;
+        private System.Windows.Forms.ToolStripMenuItem menuItem5;
+        private System.Windows.Forms.ToolStripMenuItem menuItem6;
+        private System.Windows.Forms.ToolStripMenuItem menuItem7;
+        private System.Windows.Forms.ToolStripMenuItem menuItem8;
+        private System.Windows.Forms.ToolStripMenuItem menuItem9;
+        private System.Windows.Forms.ToolStripButton panelToggleButton;
+        private System.Windows.Forms.ToolStripMenuItem menuItem10;
+        private System.Windows.Forms.ToolStripMenuItem menuItem11;
+        private System.Windows.Forms.ToolStripMenuItem menuItem12;
+        private System.Windows.Forms.ToolStripMenuItem menuItem13;
+        private System.Windows.Forms.ToolStripMenuItem menuItem14;
+        private System.Windows.Forms.ToolStripMenuItem menuItem15;
+        private System.Windows.Forms.ToolStripSeparator separator1;
+        private System.Windows.Forms.ToolStripSeparator separator2;
+        private System.Windows.Forms.ToolStripMenuItem menuItem16;
+        private System.Windows.Forms.ToolStripMenuItem menuItem17;
+        private System.Windows.Forms.ToolStripMenuItem menuItem18;
+        private System.Windows.Forms.ToolStripMenuItem menuItem19;
+        private System.Windows.Forms.ToolStripMenuItem menuItem20;
+        private System.Windows.Forms.ToolStripMenuItem menuItem21;
+        private System.Windows.Forms.ToolStripMenuItem menuItem22;
+        private System.Windows.Forms.ToolStripSeparator separator3;
+        private System.Windows.Forms.ToolStripMenuItem menuItem23;
+        private System.Windows.Forms.ToolStripMenuItem menuItem24;
+        private System.Windows.Forms.ToolStripMenuItem menuItem25;
+        private System.Windows.Forms.ToolStripMenuItem menuItem26;
+        private System.Windows.Forms.ToolStripMenuItem menuItem27;
+        private System.Windows.Forms.ToolStripMenuItem menuItem28;
+        private Basics.PLChart profitLossChart;
+        private System.Windows.Forms.SplitContainer chartSplitContainer;
+        private System.Windows.Forms.ToolStripMenuItem menuItem29;
+        private System.Windows.Forms.ToolStripMenuItem menuItem30;
+        private System.Windows.Forms.ToolStripMenuItem menuItem31;
+        private System.Windows.Forms.ToolStripMenuItem menuItem32;
+        private System.Windows.Forms.ToolStripButton toolButton1;
+        private System.Windows.Forms.ToolStripButton barStyleButton;
+        private System.Windows.Forms.ToolStripButton candleStyleButton;
+        private System.Windows.Forms.ToolStripButton lineStyleButton;
+        private System.Windows.Forms.ToolStripMenuItem menuItem33;
+        private System.Windows.Forms.DataGridView indicatorGrid;
+        private RibbonStyle.RibbonMenuButton ribbonButton1;
+        private RibbonStyle.RibbonMenuButton ribbonButton2;
+        private RibbonStyle.RibbonMenuButton ribbonButton3;
+        private RibbonStyle.RibbonMenuButton ribbonButton4;
+        private RibbonStyle.RibbonMenuButton ribbonButton5;
+        private RibbonStyle.RibbonMenuButton ribbonButton6;
+        private RibbonStyle.RibbonMenuButton ribbonButton7;
+        private System.Windows.Forms.DataGridView secondaryGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column6;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column8;
+        private System.Windows.Forms.ToolStripButton coordinationButton;
+        private System.Windows.Forms.ToolStripButton poiButton;
+        private System.Windows.Forms.DataGridViewImageColumn imageColumn1;
+        private System.Windows.Forms.ToolStripMenuItem hiddenMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem menuItem34;
+        private System.Windows.Forms.ToolStripMenuItem menuItem35;
+        private System.Windows.Forms.ToolStripMenuItem menuItem36;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column9;
+        private System.Windows.Forms.DataGridViewTextBoxColumn column10;
+        private System.Windows.Forms.DataGridViewImageColumn imageColumn2;
+        private System.Windows.Forms.NotifyIcon trayIcon;
+        private System.Windows.Forms.StatusStrip statusStrip;
+        private System.Windows.Forms.ToolStripStatusLabel receiverStatusLabel;
+        private System.Windows.Forms.ToolStripStatusLabel firstStockLabel;
+        private System.Windows.Forms.ToolStripStatusLabel statusLabel1;
+        private System.Windows.Forms.ToolStripStatusLabel secondStockLabel;
+        private System.Windows.Forms.ToolStripStatusLabel statusLabel2;
+        private System.Windows.Forms.ToolStripStatusLabel growthIndexLabel;
+        private System.Windows.Forms.ToolStripStatusLabel updateStatusLabel;
+        private System.Windows.Forms.ToolStripMenuItem menuItem37;
+        private System.Windows.Forms.ToolStripButton toolButton2;
+        private System.Windows.Forms.ToolStripButton dailyKTypeButton;
+        private System.Windows.Forms.ToolStripButton weeklyKTypeButton;
+        private System.Windows.Forms.ToolStripButton monthlyKTypeButton;
+        private System.Windows.Forms.ToolStripSeparator separator4;
+        private System.Windows.Forms.ToolStripSeparator separator5;
+        private System.Windows.Forms.ToolStripMenuItem menuItem38;
+        private System.Windows.Forms.ToolStripMenuItem menuItem39;
+        private System.Windows.Forms.ToolStripMenuItem menuItem40;
+        private System.Windows.Forms.ToolStripButton intradayKTypeButton;
+        private System.Windows.Forms.ToolStripButton toolButton3;
+        private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem licenseMenuItem;
+
+          /// <summary>
+          /// Created on first access and reused afterwards; no lock guards the creation.
+          /// </summary>
+          public static frmMain Instance
+        {
+            get
+            {
+                if (instance == null)
+                    instance = new frmMain();
+                return instance;
+            }
+        }
+
+        private myStockLib.Stock currentStock = null;
+        private myStockLib.KType currentKType = myStockLib.KType.Day;
+        private Basics.WebQuery webQuery = new Basics.WebQuery();
+        private int mainFormLeft = 0;
+        private int mainFormTop = 0;
+        private int toolStripLeft = 0;
+        private int toolStripTop = 0;
+        private int indicatorStripLeft = 0;
+        private int indicatorStripTop = 0;
+        /// <summary>
+        /// Slots 0 to 3 record whether the manager, scanner, tester and detail windows were visible
+        /// when Ctrl+F1 hid everything, so the next Ctrl+F1 can restore them.
+        /// </summary>
+        private bool[] childWindowVisibility = new bool[10];
+        /// <summary>
+        /// Flips on every stock data event so the status label alternates between two greens while
+        /// data arrives.
+        /// </summary>
+        private bool blinkState = false;
+        private bool isDragActive = true;
+        /// <summary>
+        /// Null whenever the key form is not open; the hide branch of the hotkey handler relies on
+        /// this.
+        /// </summary>
+        private myStockLib.frmKey keyForm = null;
+        private System.ComponentModel.IContainer components = null;
+
+	    public frmMain()
+        {
+            InitializeComponent();
+            // Must follow InitializeComponent, which creates the menu item.
+            hiddenMenuItem.Visible = false;
+        }
+
+        private  void OnFormLoad(object sender, EventArgs e)
+        {
+            // Each Tag holds "market,name", the key used to look the index up in StockContainer.
+            // The Tags must be set before the DataChanged subscription below, because that handler
+            // calls Tag.ToString() and would throw on a null Tag.
+            firstStockLabel.Tag = myStockLib.StockMarket.zhjys + ",上证指数";
+            secondStockLabel.Tag = myStockLib.StockMarket.shjys + ",恒生指数";
+            growthIndexLabel.Tag = myStockLib.StockMarket.shjys + ",台湾指数";
+
+            myStockLib.StockReceiver.Instance.StatusChanged +=
+                new myStockLib.ReceiverStatusEventHandler(OnReceiverStatusChanged);
+
+            myStockLib.StockContainer.Instance.DataChanged +=
+                new myStockLib.StockContainerDataEventHandler(OnStockDataChanged);
+
+            this.AllowDrop = true;
+            System.DateTime des = new System.DateTime(2011, 12, 31);
+            if (System.DateTime.Now > des)
+            {
+                MessageBox.Show("产品有效期已过期！请联系 QQ 12345678 获取最新版本。", "提示");
+            }
+            // ToolStripManager.Renderer is global, so this changes every ToolStrip in the
+            // application. It is set before InitializeLayout so the layout is built with it.
+            ToolStripManager.Renderer = new Basics.Office2007Renderer();
+            InitializeLayout();
+
+            // Keeps the trailing backslash, so file names can be appended directly.
+            string SourceFolder = Application.ExecutablePath;
+            SourceFolder = SourceFolder.Substring(0, SourceFolder.LastIndexOf("\\") + 1);
+            // If Default.ini is absent, the method ends here. The master status handler, indicator
+            // grid, receiver auto-start, update check and hotkeys are then never set up.
+            if (System.IO.File.Exists(SourceFolder + "Default.ini") == false) return;
+
+            // Every entry below is read in a fixed order, one per line, as "key=value", and only
+            // the text between the first and second '=' is used. A missing line makes ReadLine
+            // return null and throws. That lands in the catch, and anything already applied stays
+            // applied.
+            System.IO.StreamReader sr = new System.IO.StreamReader(SourceFolder + "UserDefine.ini");
+            string strLine;
+            try //使用try/finally 确保sr能及时关闭
+            {
+                strLine = "";
+                int iline;
+                System.Drawing.Point pt;
+
+                // This first value is not applied, but it must still parse as an integer for
+                // loading to continue.
+                iline = int.Parse(sr.ReadLine().Split('=')[1]);
+
+                pt = new System.Drawing.Point();
+                pt.X = int.Parse(sr.ReadLine().Split('=')[1]);
+                pt.Y = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.Width = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.Height = int.Parse(sr.ReadLine().Split('=')[1]);
+                // Without Manual, Windows Forms ignores the Location set on the next line.
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = pt;
+                // These are kept in fields so the same positions can be applied again after the
+                // try block.
+                this.mainFormLeft = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.mainFormTop = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.toolStripLeft = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.toolStripTop = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.indicatorStripLeft = int.Parse(sr.ReadLine().Split('=')[1]);
+                this.indicatorStripTop = int.Parse(sr.ReadLine().Split('=')[1]);
+
+                mainToolStrip.Left = this.mainFormLeft;
+                mainToolStrip.Top = this.mainFormTop;
+                drawToolStrip.Left = this.toolStripLeft;
+                drawToolStrip.Top = this.toolStripTop;
+                indicatorToolStrip.Left = this.indicatorStripLeft;
+                indicatorToolStrip.Top = this.indicatorStripTop;
+
+                panelToggleButton.Checked = bool.Parse(sr.ReadLine().Split('=')[1]);
+                chartPanel.Visible = bool.Parse(sr.ReadLine().Split('=')[1]);
+
+                // These four readers share the same stream and consume it in sequence. Their order
+                // must match the order in which the file was written.
+                chartContainer.master.fnd.ReadPara(sr);
+                Document.ReadIndicatorPara(sr);
+                Document.ReadLastIndicatorsNames(sr);
+                RefreshRecentIndicatorsMenu();
+
+                chartContainer.ReadIndicators(sr, chartContainer.master.fnd);
+                mainTabControl.SelectedIndex = int.Parse(sr.ReadLine().Split('=')[1]);
+                chartSplitContainer.SplitterDistance = int.Parse(sr.ReadLine().Split('=')[1]);
+
+                mouseValueButton.Checked = chartContainer.master.fnd.IsDrawMouseValue;
+                lineStyleButton.Checked = false;
+                candleStyleButton.Checked = false;
+                barStyleButton.Checked = false;
+                // 0 is bar, 1 is candle and 2 is line. Any other value leaves all three style
+                // buttons unchecked.
+                switch (Basics.Stock.Kstyle)
+                {
+                    case 0:
+                        barStyleButton.Checked = true;
+                        break;
+                    case 1:
+                        candleStyleButton.Checked = true;
+                        break;
+                    case 2:
+                        lineStyleButton.Checked = true;
+                        break;
+                }
+                // Only ever checks the button. A value other than 1 leaves whatever state the
+                // designer set.
+                if (Basics.Stock.Coordination == 1) coordinationButton.Checked = true;
+                poiButton.Checked = Basics.Stock.IsDrawPOI;
+
+                chartContainer.master.Draw();
+            }
+            catch (System.Exception ex)
+            {
+                // A malformed file does not stop the form from loading. The error text is shown
+                // and the rest of the method still runs.
+                MessageBox.Show(ex.ToString());
+            }
+            finally
+            {
+                sr.Close();
+            }
+            chartContainer.master.OnStatusChanged += new EventHandler(OnMasterStatusChanged);
+
+            // These are applied again here so the tool strips end up in place even when reading
+            // stopped partway through. Fields not yet read keep their default of 0.
+            mainToolStrip.Left = this.mainFormLeft;
+            mainToolStrip.Top = this.mainFormTop;
+            drawToolStrip.Left = this.toolStripLeft;
+            drawToolStrip.Top = this.toolStripTop;
+            indicatorToolStrip.Left = this.indicatorStripLeft;
+            indicatorToolStrip.Top = this.indicatorStripTop;
+
+            // With user-added rows turned off, the grid holds exactly one row per indicator.
+            indicatorGrid.AllowUserToAddRows = false;
+            indicatorGrid.AllowUserToDeleteRows = false;
+            indicatorGrid.AutoGenerateColumns = false;
+            indicatorGrid.AlternatingRowsDefaultCellStyle.BackColor = Basics.Stock.color10;
+
+            indicatorGrid.Rows.Clear();
+            // Rows.Add(int) throws ArgumentOutOfRangeException when the count is below 1, so an
+            // empty indicator list fails here.
+            indicatorGrid.Rows.Add(Document.indicators.Count);
+            for (int i = 0; i < Document.indicators.Count; i++)
+            {
+                indicatorGrid.Rows[i].Cells[0].Value = ((Basics.TraderObject)(Document.indicators[i])).GetName();
+                indicatorGrid.Rows[i].Cells[1].Value = "";
+                // The row Tag is the index into Document.indicators, so sorting the grid does not
+                // lose the link to the indicator.
+                indicatorGrid.Rows[i].Tag = i;
+            }
+
+            if (Basics.Stock.IsAutoStartYJ) myStockLib.StockReceiver.Instance.StartWorking();
+            if (Basics.Stock.IsKeepUpdated)
+            {
+                webQuery.url = "http://stockupdate.example/down/update.php";
+                webQuery.OnFinished += new System.EventHandler(OnUpdateDownloaded);
+                webQuery.StartDownload();
+            }
+
+            // Reading this.Handle forces the window handle to exist, which the hotkeys are
+            // registered against.
+            Basics.Hotkey mline = new Basics.Hotkey(this.Handle);
+            // Ctrl+F1 toggles every window, plain F4 toggles the scanner and plain F8 toggles the
+            // manager. The returned ids are what OnHotkey compares against.
+            hotkeyMainId = mline.RegisterHotkey((System.Windows.Forms.Keys.F1), Basics.Hotkey.KeyFlags.MOD_CONTROL);
+            hotkeyScannerId = mline.RegisterHotkey((System.Windows.Forms.Keys.F4), 0);
+            hotkeyManagerId = mline.RegisterHotkey((System.Windows.Forms.Keys.F8), 0);
+            mline.OnHotkey += new Basics.HotkeyEventHandler(OnHotkey);
+        }
+        public void OnHotkey(int HotkeyID)
+        {
+            if (HotkeyID == hotkeyMainId)
+            {
+                // If any of the windows is visible, everything is hidden and the current states
+                // are remembered. Only when all are already hidden does the else branch restore
+                // them.
+                if (!(this.Visible == false && frmManager.Instance.Visible == false
+                    && frmScanner.Instance.Visible == false && frmTester.Instance.Visible == false
+                    && chartContainer.master.frmDetail.Visible== false && (keyForm == null || keyForm.Visible == false)))
+                {
+                    this.Visible = false;
+                    childWindowVisibility[0] = frmManager.Instance.Visible;
+                    childWindowVisibility[1] = frmScanner.Instance.Visible;
+                    childWindowVisibility[2] = frmTester.Instance.Visible;
+                    childWindowVisibility[3] = chartContainer.master.frmDetail.Visible;
+
+                    frmManager.Instance.Visible = false;
+                    frmScanner.Instance.Visible = false;
+                    frmTester.Instance.Visible = false;
+                    chartContainer.master.frmDetail.Visible = false;
+                    if (keyForm != null)
+                    {
+                        // The key form is closed and disposed rather than remembered, so the
+                        // restore branch never brings it back.
+                        keyForm.Close();
+                        keyForm.Dispose();
+                        keyForm = null;
+                    }
+                
+                }
+                else
+                {
+                    // The remembered states are left as they are, so a second hide overwrites
+                    // them.
+                    this.Visible = true;
+                    this.WindowState = FormWindowState.Normal;
+                    frmManager.Instance.Visible = childWindowVisibility[0];
+                    frmScanner.Instance.Visible = childWindowVisibility[1];
+                    frmTester.Instance.Visible = childWindowVisibility[2];
+                    chartContainer.master.frmDetail.Visible = childWindowVisibility[3];
+
+                }
+            }
+            if (HotkeyID == hotkeyManagerId)
+            {
+                // The manager and scanner hotkeys do nothing while the main window is hidden by
+                // Ctrl+F1.
+                if (this.Visible)
+                {
+                    if (frmManager.Instance.Visible)
+                    {
+                        frmManager.Instance.Visible = false;
+                    }
+                    else
+                    {
+                        frmManager.Instance.Visible = true;
+                        frmManager.Instance.WindowState = FormWindowState.Normal;
+                    }
+                }
+            }
+            if (HotkeyID == hotkeyScannerId)
+            {
+                if (this.Visible )
+                {
+                    if (frmScanner.Instance.Visible)
+                    {
+                        frmScanner.Instance.Visible = false;                      
+                    }
+                    else
+                    {
+                        frmScanner.Instance.Visible = true;
+                        frmScanner.Instance.WindowState = FormWindowState.Normal;                        
+                    }
+                }
+            }
+        }
+        private void OnStockDataChanged(object c, System.EventArgs e)
+        {
+            if (myStockLib.StockContainer.Instance.ContainsKey(firstStockLabel.Tag.ToString()))
+            {
+                myStockLib.ReportData rp = myStockLib.StockContainer.Instance[firstStockLabel.Tag.ToString()].
+                    Report;
+                // For example, New 10.5 and Close 10 give "10.50 0.5 (5.00%)". Because of the
+                // float multiply, a Close of 0 prints Infinity or NaN instead of throwing.
+                firstStockLabel.Text = string.Format("{0:0.00} {1} ({2:0.00}%)", rp.New, rp.New - rp.Close,
+                    (rp.New - rp.Close) * 100f / rp.Close);
+                // Only a fall is shown in dark green. Unchanged and rising prices are shown in
+                // red.
+                firstStockLabel.ForeColor = rp.New < rp.Close ? System.Drawing.Color.DarkGreen : System.Drawing.Color.Red;
+            }
+
+            if (myStockLib.StockContainer.Instance.ContainsKey(secondStockLabel.Tag.ToString()))
+            {
+                myStockLib.ReportData rp = myStockLib.StockContainer.Instance[secondStockLabel.Tag.ToString()].
+                    Report;
+                secondStockLabel.Text = string.Format("{0:0.00} {1} ({2:0.00}%)", rp.New, rp.New - rp.Close,
+                    (rp.New - rp.Close) * 100f / rp.Close);
+                secondStockLabel.Text = string.Format("{0:0.00} {1} ({2:0.00}%)", rp.New, rp.New - rp.Close,
+                    (rp.New - rp.Close) * 100f / rp.Close);
+                secondStockLabel.ForeColor = rp.New < rp.Close ? System.Drawing.Color.DarkGreen : System.Drawing.Color.Red;
+            }
+
+            if (myStockLib.StockContainer.Instance.ContainsKey(growthIndexLabel.Tag.ToString()))
+            {
+                myStockLib.ReportData rp = myStockLib.StockContainer.Instance[growthIndexLabel.Tag.ToString()].
+                    Report;
+                // This label shows the change with three decimals, so the example above would read
+                // "10.50 0.500 (5.00%)".
+                growthIndexLabel.Text = string.Format("{0:0.00} {1:0.000} ({2:0.00}%)", rp.New, rp.New - rp.Close,
+                    (rp.New - rp.Close) * 100f / rp.Close);
+                growthIndexLabel.ForeColor = rp.New < rp.Close ? System.Drawing.Color.DarkGreen : System.Drawing.Color.Red;
+            }
+
+            blinkState = !blinkState;
+            if (blinkState)
+            { updateStatusLabel.ForeColor = System.Drawing.Color.Green; }
+            else
+            { updateStatusLabel.ForeColor = System.Drawing.Color.LightGreen; }
+        }
+        /// <summary>
+        /// Any non-working state is reported with the same text, whatever caused it.
+        /// </summary>
+        private void OnReceiverStatusChanged(object c, 
+            myStockLib.ReceiverStatusEventArgs e)
+        {
+            if (e.IsWorking)
+            {
+                updateStatusLabel.Text = "接收数据中";
+                updateStatusLabel.ForeColor = System.Drawing.Color.Green;
+            }
+            else
+            {
+                updateStatusLabel.Text = "未经授权或未登录!";
+                updateStatusLabel.ForeColor = System.Drawing.Color.Red;
+            }
+        }
+
+        private void OnUpdateDownloaded(object c, System.EventArgs e)
+        {
+            if (webQuery.data != "")
+            {
+                // If the server sends CRLF, each line keeps a trailing '\r'. int.Parse accepts it
+                // as trailing white space, but it is carried into the message text.
+                string[] reg = webQuery.data.Split('\n');
+                if (int.Parse(reg[0]) == 1)
+                {
+                    // A non-numeric value or a response with a single line throws here.
+                    if (int.Parse(reg[1]) > Document.VerDate)
+                    {
+                        string msg = "";
+                        for (int i = 2; i < reg.Length; i++)
+                        {
+                            msg = msg + reg[i] + "\r\n";
+                        }
+
+                        MessageBox.Show(msg, "系统升级提示");
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Keeps the two toolbar buttons in step when the chart changes these settings itself.
+        /// </summary>
+        private void OnMasterStatusChanged(object sender, EventArgs e)
+        {
+            poiButton.Checked = Basics.Stock.IsDrawPOI;
+            mouseValueButton.Checked = chartContainer.master.fnd.IsDrawMouseValue;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace myStockLib
+{
+    /// <summary>
+    /// Carries the security the user picked from a key-entry form.
+    /// </summary>
+    public class FormKeySelectedEventArgs : EventArgs
+    {
+        private Stock m_Stock;
+
+        public Stock Stock { get { return m_Stock; } }
+
+        public FormKeySelectedEventArgs(Stock stock)
+        {
+            m_Stock = stock;
+        }
+    }
+}
