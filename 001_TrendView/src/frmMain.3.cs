@@ -523,7 +523,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         // Minute data is the only period that passes true as the third ReadData argument. The same
         // rule is used in LoadStock and in the stock label clicks.
-        if (this.currentKType == myStockLib.KType.Minute)
+        if (this.currentKType == myStockLib.KType.Min)
         {
             p = true;
         }
@@ -538,7 +538,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         bool p = false;
 
-        if (this.currentKType == myStockLib.KType.Minute)
+        if (this.currentKType == myStockLib.KType.Min)
         {
             p = true;
         }
@@ -622,7 +622,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         this.intradayKTypeButton.Checked = true;
 
-        this.currentKType = myStockLib.KType.Minute;
+        this.currentKType = myStockLib.KType.Min;
 
         // Intraday is the only period button that passes true to ReadData.
         this.chartContainer.master.ReadData(this.currentStock, this.currentKType, true);
@@ -693,7 +693,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         bool p = false;
 
-        if (this.currentKType == myStockLib.KType.Minute)
+        if (this.currentKType == myStockLib.KType.Min)
         {
             p = true;
         }
@@ -708,7 +708,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         bool p = false;
 
-        if (this.currentKType == myStockLib.KType.Minute)
+        if (this.currentKType == myStockLib.KType.Min)
         {
             p = true;
         }
@@ -724,7 +724,7 @@ public partial class frmMain : System.Windows.Forms.Form
 
         bool p = false;
 
-        if (this.currentKType == myStockLib.KType.Minute)
+        if (this.currentKType == myStockLib.KType.Min)
         {
             p = true;
         }

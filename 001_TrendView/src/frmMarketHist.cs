@@ -47,7 +47,7 @@ namespace TrendView
         List<List<float>> listactno = new List<List<float>>();
         List<List<float>> listncon = new List<List<float>>();
         public List<Basics.HistChart> listchart = new List<HistChart>();
-        public KType ktype = KType.KLine_1Day;
+        public KType ktype = KType.Day;
         public bool KeepGoing = true;
         List<string> datelables = new List<string>();
         private Thread threadWorker;
@@ -62,15 +62,15 @@ namespace TrendView
         {
             if (radioButtonDaTuXian.Checked)
             {
-                ktype = KType.KLine_1Day;
+                ktype = KType.Day;
             }
             else if (radioButtonRiTuXian.Checked)
             {
-                ktype = KType.KLine_1Week;
+                ktype = KType.Week;
             }
             else if (radioButtonKDay.Checked)
             {
-                ktype = KType.KLine_1Month;
+                ktype = KType.Month;
             }
 
             datelables.Clear();

@@ -251,7 +251,7 @@ namespace TrendView
                     // The four shared Document buffers are reloaded for every stock, replacing the
                     // previous stock's bars. Each indicator reads the buffer that matches its own
                     // ktype.
-                    Document.MinStock.ReadDatMem(StockContainer.Instance.Values[i], KType.M5, 99999);
+                    Document.MinStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Min5, 99999);
                     Document.DayStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Day, 300);
                     Document.WeekStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Week, 300);
                     Document.MonthStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Month, 300);
@@ -263,7 +263,7 @@ namespace TrendView
                         // stays empty.
                         switch (newIndicators[iIndicator].ktype)
                         {
-                            case KType.M5: indicator.stock = Document.MinStock; break;
+                            case KType.Min5: indicator.stock = Document.MinStock; break;
                             case KType.Day: indicator.stock = Document.DayStock; break;
                             case KType.Week: indicator.stock = Document.WeekStock; break;
                             case KType.Month: indicator.stock = Document.MonthStock; break;

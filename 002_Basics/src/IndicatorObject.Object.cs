@@ -9,7 +9,7 @@ namespace Basics
 {
     public partial class IndicatorObject : TraderObject
     {
-        public KType ktype = KType.TDay;
+        public KType ktype = KType.Day;
         public TargetData targetData;
 
         public Pen penFast = new Pen(Color.Red);

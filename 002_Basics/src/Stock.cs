@@ -893,7 +893,7 @@ namespace Basics
             Initial();
             try
             {
-                if (kType == myStockLib.KType.Minute)
+                if (kType == myStockLib.KType.Min)
                 {
                     myStockLib.Data.KFileLoader loader = new myStockLib.Data.KFileLoader();
                     List<myStockLib.KData> dataN = loader.Load(stock, kType, count);
@@ -1060,7 +1060,7 @@ namespace Basics
             Initial();
             try
             {
-                if (kType == myStockLib.KType.Minute)
+                if (kType == myStockLib.KType.Min)
                 {
                     List<myStockLib.KData> dataN = stock.Minute;
                     if (dataN.Count == 0)

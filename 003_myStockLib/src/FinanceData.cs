@@ -5,7 +5,7 @@ namespace myStockLib
     /// <summary>
     /// 股市
     /// </summary>
-    public enum StockMarket { enSZ, enSH, enAMERICA, enHK, enAmerUniqueCode };
+    public enum StockMarket { Unknown, SZ, SH, enAMERICA, enHK, enAmerUniqueCode };
 
     /// <summary>
     /// 股票财务指标数据包装类
@@ -18,8 +18,8 @@ namespace myStockLib
         /// </summary>
         public StockMarket Market
         {
-            // Until set, this holds enSZ, because that member is the enum's zero value, so an
-            // unset record keys as an enSZ stock.
+            // Until set, this holds Unknown, because that member is the enum's zero value, so an
+            // unset record keys as an UNKNOWN stock.
             get;
             set;
         }
@@ -384,7 +384,7 @@ namespace myStockLib
         public string CodeKey
         {
             // The key is the upper-cased enum member name followed by Code exactly as stored, so
-            // Market enSH with Code "600000" gives "ENSH600000". Code itself is not upper-cased,
+            // Market SH with Code "600000" gives "SH600000". Code itself is not upper-cased,
             // so "aapl" and "AAPL" produce different keys. Renaming a StockMarket member changes
             // every key built from it.
             get { return Market.ToString().ToUpper() + Code; }

@@ -2,6 +2,8 @@ using System;
 
 namespace myStockLib
 {
+    public delegate void FormKeySelectedEventHandler(object sender, FormKeySelectedEventArgs e);
+
     /// <summary>
     /// Carries the security the user picked from a key-entry form.
     /// </summary>

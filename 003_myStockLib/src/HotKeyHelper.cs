@@ -6,6 +6,14 @@ using System.Runtime.CompilerServices;
 
 namespace myStockLib
 {
+    public delegate void HotKeyHanlder();
+
+    /// <summary>
+    /// Modifier flags as RegisterHotKey takes them.
+    /// </summary>
+    [Flags]
+    public enum HotKeyModifiers { None = 0, Alt = 1, Control = 2, Shift = 4, Win = 8 };
+
     /// <summary>
     /// Keeps one process-wide map from hotkey id to callback; the window that receives the hotkey
     /// message must pass it to ProcessHotKey.

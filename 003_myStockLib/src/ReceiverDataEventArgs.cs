@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 
 namespace myStockLib
 {
+    public delegate void ReceiverDataEventHandler(object sender, ReceiverDataEventArgs e);
+
     /// <summary>
     /// 接收数据事件参数类
     /// </summary>

@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 
 namespace myStockLib
 {
+    public delegate void ReceiverStatusEventHandler(object sender, ReceiverStatusEventArgs e);
+
     /// <summary>
     /// Carries whether the receiver is working; the value is fixed when the object is built.
     /// </summary>

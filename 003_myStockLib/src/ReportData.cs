@@ -36,8 +36,8 @@ namespace myStockLib
         public float Amount { get { return m_Amount; } set { m_Amount = value; } }
 
         /// <summary>
-        /// Key under which the security is stored in StockContainer, e.g. Market SHSE with Code
-        /// "600000" gives "SHSE600000".
+        /// Key under which the security is stored in StockContainer, e.g. Market SH with Code
+        /// "600000" gives "SH600000".
         /// </summary>
         public string CodeKey
         {

@@ -6,6 +6,11 @@ using System.Runtime.CompilerServices;
 namespace myStockLib
 {
     /// <summary>
+    /// 数据类型
+    /// </summary>
+    public enum DataType { Unknown, Outline, Code, Report, K, Minute, Tick, XDR, Base, PowerStock, News };
+
+    /// <summary>
     /// Single shared instance that builds data file paths under RootPath and hands loading and
     /// saving to the Data loaders and savers.
     /// </summary>
@@ -123,6 +128,7 @@ namespace myStockLib
             switch (dataType)
             {
                 case DataType.Base:
+                case DataType.PowerStock:
                     // Paths are built as root + data\<market in lower case>\ + folder + code +
                     // extension, for example C:\app\data\sh\pwr\600000.pwr.
                     fileName = RootPath + GetMarketDataDir(stock.Market) + "base\\" + stock.Code + ".txt";

@@ -174,9 +174,9 @@ public class StockProfile
 	{
 		disposeResource();
 
-		// Markets are listed in this order, SHSE first and then SZSE.
-		markets.Add(StockMarket.SHSE);
-		markets.Add(StockMarket.SZSE);
+		// Markets are listed in this order, SH first and then SZ.
+		markets.Add(StockMarket.SH);
+		markets.Add(StockMarket.SZ);
 
 		colors.BackColor = Color.Black;
 		colors.UpLineColor = Color.FromArgb(255, 50, 50);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Windows.Forms;
-using myStockLib.StockData;
 using myStockLib.Data;
 using System.IO;
 
@@ -290,10 +289,10 @@ namespace myStockLib
             switch (wMarket)
             {
                 case MARKET_SH:
-                    return StockMarket.SHSE;
+                    return StockMarket.SH;
 
                 case MARKET_SZ:
-                    return StockMarket.SZSE;
+                    return StockMarket.SZ;
             }
 
             return StockMarket.Unknown;
@@ -407,7 +406,7 @@ namespace myStockLib
                         {
                             // If rows come before any head, they are saved under a Stock whose
                             // market and code were never set.
-                            StockData.StockData.Instance.SaveXdrData(stock, xdrs);
+                            StockData.Instance.SaveXdrData(stock, xdrs);
                             xdrs.Clear();
                         }
 
@@ -429,7 +428,7 @@ namespace myStockLib
                 // step the final stock in every batch would be lost.
                 if (xdrs.Count > 0)
                 {
-                    StockData.StockData.Instance.SaveXdrData(stock, xdrs);
+                    StockData.Instance.SaveXdrData(stock, xdrs);
                     xdrs.Clear();
                 }
                 OnDataChanged(this, new ReceiverDataEventArgs(DataType.XDR));
@@ -534,7 +533,7 @@ namespace myStockLib
             KFileLoader kfLoader = new KFileLoader();
             foreach (KeyValuePair<Stock, List<KData>> keyPair in kqueue)
             {
-                StockData.StockData.Instance.SaveKData(keyPair.Key, ktype, keyPair.Value);
+                StockData.Instance.SaveKData(keyPair.Key, ktype, keyPair.Value);
             }
         }
 
@@ -686,7 +685,7 @@ namespace myStockLib
                 stock.Market = ConvertMarketToInternal(Convert.ToUInt16(recvData.m_dwAttrib));
                 stock.Code = fileNameParts[0];
 
-                fi = new FileInfo(StockData.StockData.Instance.GetFileName(stock, DataType.Base));
+                fi = new FileInfo(StockData.Instance.GetFileName(stock, DataType.Base));
                 if (!fi.Directory.Exists)
                 {
                     Directory.CreateDirectory(fi.Directory.FullName);

@@ -172,10 +172,10 @@ namespace myStockLib.Data.YJ
             switch (marketIndex)
             {
                 case 0x4853:
-                    stockMarket = StockMarket.SHSE;
+                    stockMarket = StockMarket.SH;
                     break;
                 case 0x5A53:
-                    stockMarket = StockMarket.SZSE;
+                    stockMarket = StockMarket.SZ;
                     break;
                 default:
                     stockMarket = StockMarket.Unknown;

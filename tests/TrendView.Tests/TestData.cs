@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using myStockLib;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TrendView.Tests
+{
+    /// <summary>
+    /// Bars and stocks for the tests; the data folder is a fresh one under the temp folder.
+    /// </summary>
+    public static class TestData
+    {
+        public static string UseNewRoot()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "tvtest" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(root);
+            StockData.Instance.RootPath = root;
+            StockContainer.Instance.Clear();
+            return root;
+        }
+
+        public static int Time(int year, int month, int day)
+        {
+            DateTime epoch = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            return (int)(new DateTime(year, month, day, 15, 0, 0) - epoch).TotalSeconds;
+        }
+
+        public static KData Bar(DateTime day, float open, float high, float low, float close, float volume)
+        {
+            return new KData { Time = Time(day.Year, day.Month, day.Day), Open = open, High = high, Low = low, Close = close, Volume = volume, Amount = volume * close };
+        }
+
+        /// <summary>
+        /// Weekday bars from start on, a gentle wave around 10.
+        /// </summary>
+        public static List<KData> Bars(DateTime start, int count)
+        {
+            List<KData> bars = new List<KData>();
+            for (DateTime d = start; bars.Count < count; d = d.AddDays(1))
+            {
+                if (d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday)
+                    continue;
+                int i = bars.Count;
+                float c = 10f + (float)Math.Sin(i / 5.0) * 2f + i * 0.01f;
+                bars.Add(Bar(d, c - 0.1f, c + 0.3f, c - 0.3f, c, 1000 + 10 * (i % 7)));
+            }
+            return bars;
+        }
+
+        public static Stock Stock(StockMarket market, string code, string name)
+        {
+            Stock stock = new Stock();
+            stock.Market = market;
+            stock.Code = code;
+            stock.Name = name;
+            return stock;
+        }
+
+        public static ReportData Report(StockMarket market, string code, string name, float price)
+        {
+            ReportData r = new ReportData();
+            r.Market = market;
+            r.Code = code;
+            r.Name = name;
+            r.New = price;
+            return r;
+        }
+    }
+}
