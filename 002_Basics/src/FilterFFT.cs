@@ -1,4 +1,3 @@
-using AForge;
 using System.Windows.Forms;
 using AForge.Math;
 using System.Collections.Generic;

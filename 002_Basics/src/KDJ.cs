@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using m = myStockLib;
 using myStockLib;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 
-using CSharpAligorithm;
 
 namespace Basics
 {

@@ -38,6 +38,7 @@ namespace Basics
 			int n1 = 10;
 			int n2 = 25;
 			int n3 = 50;
+			dataPOI.Clear();
 			
 			// The loop reads index n3 - 1 and needs at least one pass, so more than 50 closes are
 			// required. Shorter series yield no points.

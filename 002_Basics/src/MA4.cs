@@ -35,6 +35,7 @@ namespace Basics
             int MA26 = 26;
             int MA156 = 156;
             int MA321 = 321;
+            dataPOI.Clear();
 
 
             // With 156 or fewer closes, no averages are computed and no points are added.

@@ -181,7 +181,7 @@ namespace Basics {
                             this.End,
                             this.Map,
                             this.listPnL,
-                            DrawType.Line,
+                            DrawType.line,
                             Pens.Red, Pens.Green, this.Font,
                             "traded = " + listPnL.Count + " / Win Rate = " + this.WinRate.ToString("#.##") + "% \n E = " + this.E.ToString("#.##") + " / SD = " + this.SD.ToString("#.##") + " / SP = " + this.SP.ToString("#.##"), MinPrice, MaxPrice, true, 0.0, 0.0, true);
                     }

@@ -77,7 +77,7 @@ namespace Basics {
 			
             double x, y;
 
-            stock.Cal_TypicalHLC();
+            if (stock.dataTypicalPriceHLC.Count == 0) stock.Cal_TypicalHLC();
 
 			// Band seeds from the first bar: x = (5H - 4L + 2C)/3, y = (-4H + 5L + 2C)/3. H=12,
 			// L=9, C=10 gives x = 44/3 ≈ 14.67, y = 17/3 ≈ 5.67.

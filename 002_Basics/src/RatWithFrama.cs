@@ -6,13 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using myStockLib;
-using FileOperator;
-using otherImportFunction;
-using myWindows;
-using indicatorSelect;
-using WindowsFormsApplication4;
-using Backtest;
-using GraphicTool;
 
 
 

@@ -8,16 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using myStockLib;
-using FileOperator;
-using otherImportFunction;
-using myWindows;
-using indicatorSelect;
-using Mytrade;
-using WindowsFormsApplication4;
-using Backtest;
-using GraphicTool;
-using Alg;
-using myML;
 
 namespace Basics
 {

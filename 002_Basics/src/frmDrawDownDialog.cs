@@ -72,7 +72,7 @@ namespace Basics
 				double beginvalue=0;double endvalue=0;
 				// 100 bins; the value range comes back through beginvalue and endvalue. With no
 				// data the chart keeps whatever it held before.
-				double[] hist = myStockLib.Tool.Hist(indicator.listData,100, ref beginvalue,ref endvalue);   
+				double[] hist = Basics.Tool.Hist(indicator.listData,100, ref beginvalue,ref endvalue);   
 				histChart.hist = hist;   
 				histChart.minvalue = beginvalue;        
 				histChart.maxvalue = endvalue;   
@@ -123,7 +123,7 @@ namespace Basics
 			if (indicator.listData.Count > 0)
 			{
 				double beginvalue = 0; double endvalue = 0;
-				double[] hist = myStockLib.Tool.Hist(indicator.listData, 100, ref beginvalue, ref endvalue);
+				double[] hist = Basics.Tool.Hist(indicator.listData, 100, ref beginvalue, ref endvalue);
 				histChart.hist = hist;   
 				histChart.minvalue = beginvalue;        
 				histChart.maxvalue = endvalue;   
@@ -170,7 +170,7 @@ namespace Basics
 			this.colorCurve = new ColorComboBox();
 			this.lblCurve = new System.Windows.Forms.Label();
 			this.tabHist = new System.Windows.Forms.TabPage();
-			this.histChart = new myStockLib.HistChart();
+			this.histChart = new Basics.HistChart();
 			this.cmbKType = new System.Windows.Forms.ComboBox();
 			this.lblKType = new System.Windows.Forms.Label();
 			this.tabControl.SuspendLayout();
@@ -349,11 +349,12 @@ namespace Basics
 			this.cmbTargetData.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cmbTargetData.FormattingEnabled = true;
 			this.cmbTargetData.Items.AddRange(new object[] {
+            "收盘",
             "开盘",
             "最高",
             "最低",
-            "收盘",
             "中间价(最高+最低)/2",
+            "典型价(最高+最低+收盘)/3",
             "成交量"});
 			this.cmbTargetData.Location = new System.Drawing.Point(275, 133);
 			this.cmbTargetData.Name = "cmbTargetData";
@@ -476,9 +477,9 @@ namespace Basics
             "日线",
             "周线",
             "月线",
+            "季线",
             "年线",
-            "1分钟L2",
-            "3秒"});
+            "分笔"});
 			this.cmbKType.Location = new System.Drawing.Point(61, 185);
 			this.cmbKType.Name = "cmbKType";
 			this.cmbKType.Size = new System.Drawing.Size(121, 20);
@@ -529,7 +530,7 @@ namespace Basics
 		private System.Windows.Forms.TextBox txtSellValue;
 		private System.Windows.Forms.TextBox txtBuyValue;
 		private System.Windows.Forms.TabPage tabHist;
-		private myStockLib.HistChart histChart;
+		private Basics.HistChart histChart;
 		private System.Windows.Forms.Label lblLowValue;
 		private System.Windows.Forms.Label lblHighValue;
 		private System.Windows.Forms.Button btnUseCurrent;

@@ -5,7 +5,6 @@ using myStockLib;
 using System.IO;
 using System.Windows.Forms;
 
-using CSharpAligorithm;
 
 namespace Basics
 {

@@ -259,7 +259,7 @@ namespace Basics
                         // than the one before it.
                         if (dataXXX.Count>=3)
                         {
-                            List<double> closes = GetTargetDataList(myStockLib.TargetData.Close);
+                            List<double> closes = GetTargetDataList(TargetData.Close);
                             if (listData[dataXXX[dataXXX.Count-1]] > listData[dataXXX[dataXXX.Count-2]] 
                                 && closes[dataXXX[dataXXX.Count-1]] < closes[dataXXX[dataXXX.Count-2]]
                                 && listData[dataXXX[dataXXX.Count-2]] < listData[dataXXX[dataXXX.Count-3]] 
@@ -273,7 +273,6 @@ namespace Basics
                     }
                 }
             }
-            dataPOI = result2;
             return result2;
         }
 
@@ -315,7 +314,7 @@ namespace Basics
                         // a higher close with a lower oscillator value.
                         if (dataXXX.Count>=3)
                         {
-                            List<double> closes = GetTargetDataList(myStockLib.TargetData.Close);
+                            List<double> closes = GetTargetDataList(TargetData.Close);
                             if (closes[dataXXX[dataXXX.Count-1]] > closes[dataXXX[dataXXX.Count-2]] 
                                 && listData[dataXXX[dataXXX.Count-1]] < listData[dataXXX[dataXXX.Count-2]])
                             {
