@@ -282,7 +282,7 @@ namespace Basics
             this.label2.Text = "SHORT";
             this.comboBox10.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBox10.FormattingEnabled = true;
-            this.comboBox10.Items.AddRange(new object[] { "日线", "周线", "月线", "1分钟", "5分钟", "15分钟", "30分钟", "60分钟", "年序", "季序", "1秒" });
+            this.comboBox10.Items.AddRange(new object[] { "1分钟", "5分钟", "15分钟", "30分钟", "60分钟", "日线", "周线", "月线", "季序", "年序", "1秒" });
             this.comboBox10.Location = new System.Drawing.Point(60, 0xb0);
             this.comboBox10.Name = "comboBox10";
             this.comboBox10.Size = new System.Drawing.Size(0x79, 20);

@@ -1,5 +1,4 @@
 using myStockLib;
-using CSharpAligorithm;
 
 namespace Basics
 {

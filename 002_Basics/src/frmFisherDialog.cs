@@ -191,8 +191,9 @@ namespace Basics
 			"Open",
 			"High",
 			"Low",
-			"Volume",
-			"CandleType"});
+			"MedianPriceHL",
+			"TypicalPriceHLC",
+			"Volume"});
 			this.comboBox1.Location = new System.Drawing.Point(275, 133);
 			this.comboBox1.Name = "comboBox1";
 			this.comboBox1.Size = new System.Drawing.Size(121, 20);
@@ -274,7 +275,6 @@ namespace Basics
 			this.comboBoxKtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxKtype.FormattingEnabled = true;
 			this.comboBoxKtype.Items.AddRange(new object[] {
-			"Tick",
 			"1min",
 			"5min",
 			"15min",
@@ -283,8 +283,9 @@ namespace Basics
 			"Day",
 			"Week",
 			"Month",
+			"Quarter",
 			"Year",
-			"Custom"});
+			"Tick"});
 			this.comboBoxKtype.Location = new System.Drawing.Point(59, 186);
 			this.comboBoxKtype.Name = "comboBoxKtype";
 			this.comboBoxKtype.Size = new System.Drawing.Size(121, 20);

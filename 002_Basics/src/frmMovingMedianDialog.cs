@@ -193,8 +193,9 @@ namespace Basics
             "开盘价",
             "最高价",
             "最低价",
-            "成交量",
-            "BIAS"});
+            "中间价",
+            "典型价",
+            "成交量"});
             this.cboTargetData.Location = new System.Drawing.Point(275, 124);
             this.cboTargetData.Name = "cboTargetData";
             this.cboTargetData.Size = new System.Drawing.Size(121, 20);
@@ -261,17 +262,17 @@ namespace Basics
             this.cboKType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboKType.FormattingEnabled = true;
             this.cboKType.Items.AddRange(new object[] {
-            "日线",
-            "周线",
-            "月线",
-            "年线",
+            "1分钟线",
             "5分钟线",
             "15分钟线",
             "30分钟线",
             "60分钟线",
-            "1分钟线",
-            "3分钟线",
-            "10分钟线"});
+            "日线",
+            "周线",
+            "月线",
+            "季线",
+            "年线",
+            "分笔"});
             this.cboKType.Location = new System.Drawing.Point(56, 185);
             this.cboKType.Name = "cboKType";
             this.cboKType.Size = new System.Drawing.Size(121, 20);

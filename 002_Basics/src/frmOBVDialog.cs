@@ -157,17 +157,17 @@ namespace Basics
             this.periodComboBox.FormattingEnabled = true;
             this.periodComboBox.Items.AddRange(new object[]
             {
-                "현재의 종목",
                 "1분",
-                "3분",
                 "5분",
-                "10분",
                 "15분",
                 "30분",
                 "60분",
                 "일봉",
                 "주봉",
-                "월봉"
+                "월봉",
+                "분기봉",
+                "연봉",
+                "틱"
             });
             this.periodComboBox.Location = new System.Drawing.Point(51, 185);
             this.periodComboBox.Name = "periodComboBox";
@@ -183,12 +183,13 @@ namespace Basics
             this.comboBox.FormattingEnabled = true;
             this.comboBox.Items.AddRange(new object[]
             {
-                "시가(Open)",
-                "저가(Low)",
                 "종가(Close)",
+                "시가(Open)",
+                "고가(High)",
+                "저가(Low)",
                 "중가((H+L)/2)",
-                "거래량(Volumn)",
-                "거래대금(Amount)"
+                "대표가((H+L+C)/3)",
+                "거래량(Volumn)"
             });
             this.comboBox.Location = new System.Drawing.Point(275, 133);
             this.comboBox.Name = "comboBox";

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CSharpAligorithm;
 
 namespace Basics
 {
@@ -121,7 +120,7 @@ namespace Basics
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "确定";
             this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnApply_Click);
             // 
             // btnApply
             // 

@@ -140,8 +140,8 @@ namespace Basics
         }
 
         /// <summary>
-        /// Handlers follow the field, not the caption or Name: OK closes through btnCancel_Click,
-        /// Reset (应用) applies, and Cancel (恢复默认值) restores the defaults.
+        /// Handlers follow the caption, not the field or Name: OK (确定) and Reset (应用) apply,
+        /// and Cancel (恢复默认值) restores the defaults.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
@@ -183,7 +183,7 @@ namespace Basics
             this.OK.TabIndex = 1;
             this.OK.Text = "确定";
             this.OK.UseVisualStyleBackColor = true;
-            this.OK.Click += new EventHandler(this.btnCancel_Click);
+            this.OK.Click += new EventHandler(this.btnOK_Click);
             this.Reset.Location = new Point(0x16d, 0xf5);
             this.Reset.Name = "btnOK";
             this.Reset.Size = new Size(0x4b, 0x17);
@@ -337,7 +337,7 @@ namespace Basics
             this.histWu.TabIndex = 1;
             this.cboKType.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cboKType.FormattingEnabled = true;
-            this.cboKType.Items.AddRange(new object[] { "KData.DAY", "KData.WEEK", "KData.MONTH", "KData.MIN5", "KData.MIN15", "KData.MIN30", "KData.MIN60", "KData.MIN90", "KData.MIN120", "KData.TICK", "KData.DAY2" });
+            this.cboKType.Items.AddRange(new object[] { "KData.MIN1", "KData.MIN5", "KData.MIN15", "KData.MIN30", "KData.MIN60", "KData.DAY", "KData.WEEK", "KData.MONTH", "KData.QUARTER", "KData.YEAR", "KData.TICK" });
             this.cboKType.Location = new Point(50, 0xb9);
             this.cboKType.Name = "cboKType";
             this.cboKType.Size = new Size(0x79, 20);

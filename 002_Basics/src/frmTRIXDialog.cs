@@ -54,7 +54,7 @@ namespace Basics
             this.indicator.pen1.Color = this.pen1ColorComboBox.SelectedColor;
             this.indicator.pen2.Color = this.pen2ColorComboBox.SelectedColor;
             // The list index is cast straight to KType, so the item order in kTypeComboBox must
-            // match the enum order, from the 1-minute bars at 0 to yearly at 10.
+            // match the enum order, from the 1-minute bars at 0 to ticks at 10.
             this.indicator.ktype = (KType) this.kTypeComboBox.SelectedIndex;
             base.DialogResult = DialogResult.OK;
         }
@@ -226,7 +226,7 @@ namespace Basics
             this.labelColor1.Text = "颜色：";
             this.kTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.kTypeComboBox.FormattingEnabled = true;
-            this.kTypeComboBox.Items.AddRange(new object[] { "分钟线（period1）", "分钟线（period5）", "分钟线（period15）", "分钟线（period30）", "分钟线（period60）", "日线", "周线", "月线", "季度线", "半年线", "年线" });
+            this.kTypeComboBox.Items.AddRange(new object[] { "分钟线（period1）", "分钟线（period5）", "分钟线（period15）", "分钟线（period30）", "分钟线（period60）", "日线", "周线", "月线", "季度线", "年线", "分笔" });
             this.kTypeComboBox.Location = new Point(0x3f, 0xb9);
             this.kTypeComboBox.Name = "comboBoxKType";
             this.kTypeComboBox.Size = new Size(0x79, 20);

@@ -173,7 +173,7 @@ namespace Basics
 			this.btnOK.TabIndex = 1;
 			this.btnOK.Text = "确认";
 			this.btnOK.UseVisualStyleBackColor = true;
-			this.btnOK.Click += new System.EventHandler(this.CancelDialog);
+			this.btnOK.Click += new System.EventHandler(this.ConfirmParameters);
 			
 			this.btnCancel.Location = new System.Drawing.Point(365, 245);
 			this.btnCancel.Name = "btnCancel";
@@ -181,7 +181,7 @@ namespace Basics
 			this.btnCancel.TabIndex = 1;
 			this.btnCancel.Text = "取消";
 			this.btnCancel.UseVisualStyleBackColor = true;
-			this.btnCancel.Click += new System.EventHandler(this.ConfirmParameters);
+			this.btnCancel.Click += new System.EventHandler(this.CancelDialog);
 			
 			this.btnDefault.Location = new System.Drawing.Point(12, 245);
 			this.btnDefault.Name = "btnDefault";
@@ -321,8 +321,8 @@ namespace Basics
             "周线",
             "月线",
             "季线",
-            "半年",
-            "年线"});
+            "年线",
+            "分笔"});
 			this.comboBox1.Location = new System.Drawing.Point(63, 169);
 			this.comboBox1.Name = "comboBox1";
 			this.comboBox1.Size = new System.Drawing.Size(121, 20);
