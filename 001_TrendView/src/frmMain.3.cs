@@ -312,7 +312,7 @@ public partial class frmMain : System.Windows.Forms.Form
                 }
             case 1:
                 {
-                    this.eVIOX1T9Ho.Focus();
+                    this.tradeGrid.Focus();
 
                     break;
                 }
@@ -340,9 +340,9 @@ public partial class frmMain : System.Windows.Forms.Form
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void OnPoiToggleClick(object sender, EventArgs e)
     {
-        this.SloOut1DEP.Checked = !this.SloOut1DEP.Checked;
+        this.poiButton.Checked = !this.poiButton.Checked;
 
-        Basics.Stock.IsDrawPOI = this.SloOut1DEP.Checked;
+        Basics.Stock.IsDrawPOI = this.poiButton.Checked;
 
         this.chartContainer.master.Draw();
     }
@@ -389,9 +389,9 @@ public partial class frmMain : System.Windows.Forms.Form
             case Keys.Tab:
                 {
                     // Same toggle as OnPoiToggleClick: the button state drives IsDrawPOI.
-                    this.SloOut1DEP.Checked = !this.SloOut1DEP.Checked;
+                    this.poiButton.Checked = !this.poiButton.Checked;
 
-                    Basics.Stock.IsDrawPOI = this.SloOut1DEP.Checked;
+                    Basics.Stock.IsDrawPOI = this.poiButton.Checked;
 
                     this.chartContainer.master.Draw();
 

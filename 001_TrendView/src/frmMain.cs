@@ -33,110 +33,111 @@ namespace TrendView
         private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem3;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem4;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem5;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem6;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem7;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem8;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem9;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem10;
-        private System.Windows.Forms.ToolStripMenuItem indicatorMenuItem11;
+        private System.Windows.Forms.ToolStripMenuItem indicatorGroupMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem group1Item1;
+        private System.Windows.Forms.ToolStripMenuItem group1Item2;
+        private System.Windows.Forms.ToolStripMenuItem group1Item3;
+        private System.Windows.Forms.ToolStripMenuItem group1Item4;
+        private System.Windows.Forms.ToolStripMenuItem group1Item5;
+        private System.Windows.Forms.ToolStripMenuItem group1Item6;
+        private System.Windows.Forms.ToolStripMenuItem group1Item7;
         private System.Windows.Forms.TabControl mainTabControl;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.ToolStripMenuItem menuItem1;
-        private System.Windows.Forms.ToolStripMenuItem menuItem2;
-        private System.Windows.Forms.ToolStripMenuItem menuItem3;
-        private System.Windows.Forms.ToolStripMenuItem menuItem4;
-        private System.Windows.Forms.ToolStripMenuItem menuItem5;
-        private System.Windows.Forms.ToolStripMenuItem menuItem6;
-        private System.Windows.Forms.ToolStripMenuItem menuItem7;
-        private System.Windows.Forms.ToolStripMenuItem menuItem8;
-        private System.Windows.Forms.ToolStripMenuItem menuItem9;
+        private System.Windows.Forms.TabPage indicatorTabPage;
+        private System.Windows.Forms.TabPage statisticsTabPage;
+        private System.Windows.Forms.ToolStripMenuItem group1Item8;
+        private System.Windows.Forms.ToolStripMenuItem group1Item9;
+        private System.Windows.Forms.ToolStripMenuItem group1Item10;
+        private System.Windows.Forms.ToolStripMenuItem indicatorGroupMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem group2Item1;
+        private System.Windows.Forms.ToolStripMenuItem group2Item2;
+        private System.Windows.Forms.ToolStripMenuItem group2Item3;
+        private System.Windows.Forms.ToolStripMenuItem group2Item4;
+        private System.Windows.Forms.ToolStripMenuItem group2Item5;
         private System.Windows.Forms.ToolStripButton panelToggleButton;
-        private System.Windows.Forms.ToolStripMenuItem menuItem10;
-        private System.Windows.Forms.ToolStripMenuItem menuItem11;
-        private System.Windows.Forms.ToolStripMenuItem menuItem12;
-        private System.Windows.Forms.ToolStripMenuItem menuItem13;
-        private System.Windows.Forms.ToolStripMenuItem menuItem14;
-        private System.Windows.Forms.ToolStripMenuItem menuItem15;
-        private System.Windows.Forms.ToolStripSeparator separator1;
-        private System.Windows.Forms.ToolStripSeparator separator2;
-        private System.Windows.Forms.ToolStripMenuItem menuItem16;
-        private System.Windows.Forms.ToolStripMenuItem menuItem17;
-        private System.Windows.Forms.ToolStripMenuItem menuItem18;
-        private System.Windows.Forms.ToolStripMenuItem menuItem19;
-        private System.Windows.Forms.ToolStripMenuItem menuItem20;
-        private System.Windows.Forms.ToolStripMenuItem menuItem21;
-        private System.Windows.Forms.ToolStripMenuItem menuItem22;
-        private System.Windows.Forms.ToolStripSeparator separator3;
-        private System.Windows.Forms.ToolStripMenuItem menuItem23;
-        private System.Windows.Forms.ToolStripMenuItem menuItem24;
-        private System.Windows.Forms.ToolStripMenuItem menuItem25;
-        private System.Windows.Forms.ToolStripMenuItem menuItem26;
-        private System.Windows.Forms.ToolStripMenuItem menuItem27;
-        private System.Windows.Forms.ToolStripMenuItem menuItem28;
-        private Basics.PLChart profitLossChart;
+        private System.Windows.Forms.ToolStripMenuItem group2Item6;
+        private System.Windows.Forms.ToolStripMenuItem group2Item7;
+        private System.Windows.Forms.ToolStripMenuItem indicatorGroupMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem group3Item1;
+        private System.Windows.Forms.ToolStripMenuItem group3Item2;
+        private System.Windows.Forms.ToolStripMenuItem group3Item3;
+        private System.Windows.Forms.ToolStripSeparator drawSeparator1;
+        private System.Windows.Forms.ToolStripSeparator drawSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem group3Item4;
+        private System.Windows.Forms.ToolStripMenuItem indicatorGroupMenuItem4;
+        private System.Windows.Forms.ToolStripMenuItem group4Item1;
+        private System.Windows.Forms.ToolStripMenuItem group4Item2;
+        private System.Windows.Forms.ToolStripMenuItem group4Item3;
+        private System.Windows.Forms.ToolStripMenuItem group4Item4;
+        private System.Windows.Forms.ToolStripMenuItem group4Item5;
+        private System.Windows.Forms.ToolStripSeparator indicatorSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem group4Item6;
+        private System.Windows.Forms.ToolStripMenuItem group4Item7;
+        private System.Windows.Forms.ToolStripMenuItem group4Item8;
+        private System.Windows.Forms.ToolStripMenuItem group4Item9;
+        private System.Windows.Forms.ToolStripMenuItem group4Item10;
+        private System.Windows.Forms.ToolStripMenuItem analysisMenuItem;
+        private Basics.PLChart profitChart;
         private System.Windows.Forms.SplitContainer chartSplitContainer;
-        private System.Windows.Forms.ToolStripMenuItem menuItem29;
-        private System.Windows.Forms.ToolStripMenuItem menuItem30;
-        private System.Windows.Forms.ToolStripMenuItem menuItem31;
-        private System.Windows.Forms.ToolStripMenuItem menuItem32;
-        private System.Windows.Forms.ToolStripButton toolButton1;
+        private System.Windows.Forms.ToolStripMenuItem scannerMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem testerMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem marketHistoryMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem oneTesterMenuItem;
+        private System.Windows.Forms.ToolStripButton addStockButton;
         private System.Windows.Forms.ToolStripButton barStyleButton;
         private System.Windows.Forms.ToolStripButton candleStyleButton;
         private System.Windows.Forms.ToolStripButton lineStyleButton;
-        private System.Windows.Forms.ToolStripMenuItem menuItem33;
+        private System.Windows.Forms.ToolStripMenuItem managerMenuItem;
         private System.Windows.Forms.DataGridView indicatorGrid;
-        private RibbonStyle.RibbonMenuButton ribbonButton1;
-        private RibbonStyle.RibbonMenuButton ribbonButton2;
-        private RibbonStyle.RibbonMenuButton ribbonButton3;
-        private RibbonStyle.RibbonMenuButton ribbonButton4;
-        private RibbonStyle.RibbonMenuButton ribbonButton5;
-        private RibbonStyle.RibbonMenuButton ribbonButton6;
-        private RibbonStyle.RibbonMenuButton ribbonButton7;
-        private System.Windows.Forms.DataGridView secondaryGrid;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column3;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column4;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column5;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column6;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column7;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column8;
+        private RibbonStyle.RibbonMenuButton indicatorGroupButton1;
+        private RibbonStyle.RibbonMenuButton indicatorGroupButton2;
+        private RibbonStyle.RibbonMenuButton indicatorGroupButton3;
+        private RibbonStyle.RibbonMenuButton indicatorGroupButton4;
+        private RibbonStyle.RibbonMenuButton indicatorCloseButton;
+        private RibbonStyle.RibbonMenuButton statisticsButton;
+        private RibbonStyle.RibbonMenuButton statisticsCloseButton;
+        private System.Windows.Forms.DataGridView tradeGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn indicatorNameColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn indicatorValueColumn;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn3;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn4;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn5;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn6;
         private System.Windows.Forms.ToolStripButton coordinationButton;
         private System.Windows.Forms.ToolStripButton poiButton;
-        private System.Windows.Forms.DataGridViewImageColumn imageColumn1;
-        private System.Windows.Forms.ToolStripMenuItem hiddenMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem menuItem34;
-        private System.Windows.Forms.ToolStripMenuItem menuItem35;
-        private System.Windows.Forms.ToolStripMenuItem menuItem36;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column9;
-        private System.Windows.Forms.DataGridViewTextBoxColumn column10;
-        private System.Windows.Forms.DataGridViewImageColumn imageColumn2;
+        private System.Windows.Forms.DataGridViewImageColumn indicatorImageColumn;
+        private System.Windows.Forms.ToolStripMenuItem reservedMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem fftMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem hhtMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem bpAnnMenuItem;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn7;
+        private System.Windows.Forms.DataGridViewTextBoxColumn tradeColumn8;
+        private System.Windows.Forms.DataGridViewImageColumn spareImageColumn;
         private System.Windows.Forms.NotifyIcon trayIcon;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel receiverStatusLabel;
         private System.Windows.Forms.ToolStripStatusLabel firstStockLabel;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel1;
+        private System.Windows.Forms.ToolStripStatusLabel secondStockCaptionLabel;
         private System.Windows.Forms.ToolStripStatusLabel secondStockLabel;
-        private System.Windows.Forms.ToolStripStatusLabel statusLabel2;
+        private System.Windows.Forms.ToolStripStatusLabel thirdStockCaptionLabel;
         private System.Windows.Forms.ToolStripStatusLabel growthIndexLabel;
         private System.Windows.Forms.ToolStripStatusLabel updateStatusLabel;
-        private System.Windows.Forms.ToolStripMenuItem menuItem37;
-        private System.Windows.Forms.ToolStripButton toolButton2;
+        private System.Windows.Forms.ToolStripMenuItem analysisToolMenuItem;
+        private System.Windows.Forms.ToolStripButton openFileButton;
         private System.Windows.Forms.ToolStripButton dailyKTypeButton;
         private System.Windows.Forms.ToolStripButton weeklyKTypeButton;
         private System.Windows.Forms.ToolStripButton monthlyKTypeButton;
-        private System.Windows.Forms.ToolStripSeparator separator4;
-        private System.Windows.Forms.ToolStripSeparator separator5;
-        private System.Windows.Forms.ToolStripMenuItem menuItem38;
-        private System.Windows.Forms.ToolStripMenuItem menuItem39;
-        private System.Windows.Forms.ToolStripMenuItem menuItem40;
+        private System.Windows.Forms.ToolStripSeparator indicatorSeparator2;
+        private System.Windows.Forms.ToolStripSeparator indicatorSeparator3;
+        private System.Windows.Forms.ToolStripMenuItem pairStatisticMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem homepageMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem showAboutMenuItem;
         private System.Windows.Forms.ToolStripButton intradayKTypeButton;
-        private System.Windows.Forms.ToolStripButton toolButton3;
+        private System.Windows.Forms.ToolStripButton clearIndicatorsButton;
         private System.Windows.Forms.ToolStripMenuItem settingsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem licenseMenuItem;
+        private static frmMain instance = null;
 
           /// <summary>
           /// Created on first access and reused afterwards; no lock guards the creation.
@@ -182,17 +183,17 @@ namespace TrendView
         {
             InitializeComponent();
             // Must follow InitializeComponent, which creates the menu item.
-            hiddenMenuItem.Visible = false;
+            reservedMenuItem.Visible = false;
         }
 
         private  void OnFormLoad(object sender, EventArgs e)
         {
-            // Each Tag holds "market,name", the key used to look the index up in StockContainer.
+            // Each Tag holds market + code, the key used to look the index up in StockContainer.
             // The Tags must be set before the DataChanged subscription below, because that handler
             // calls Tag.ToString() and would throw on a null Tag.
-            firstStockLabel.Tag = myStockLib.StockMarket.zhjys + ",上证指数";
-            secondStockLabel.Tag = myStockLib.StockMarket.shjys + ",恒生指数";
-            growthIndexLabel.Tag = myStockLib.StockMarket.shjys + ",台湾指数";
+            firstStockLabel.Tag = myStockLib.StockMarket.SH + "000001";   // 上证指数
+            secondStockLabel.Tag = myStockLib.StockMarket.SZ + "399001";  // 深证成指
+            growthIndexLabel.Tag = myStockLib.StockMarket.SZ + "399006";  // 创业板指
 
             myStockLib.StockReceiver.Instance.StatusChanged +=
                 new myStockLib.ReceiverStatusEventHandler(OnReceiverStatusChanged);
@@ -230,9 +231,8 @@ namespace TrendView
                 int iline;
                 System.Drawing.Point pt;
 
-                // This first value is not applied, but it must still parse as an integer for
-                // loading to continue.
-                iline = int.Parse(sr.ReadLine().Split('=')[1]);
+                // The first line is the header SaveLayoutOnClosing writes; it holds no value.
+                sr.ReadLine();
 
                 pt = new System.Drawing.Point();
                 pt.X = int.Parse(sr.ReadLine().Split('=')[1]);

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using myStockLib;
+using myStockLib.Data;
+using RibbonStyle;
+using Xunit;
+
+namespace TrendView.Tests
+{
+    /// <summary>
+    /// The main window as the program starts it: from the settings files it ships, in a fresh
+    /// folder (under Mono the program's folder is the current one). The notices its Load shows
+    /// (the expiry notice first) are closed as a user would.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        readonly string folder;
+        readonly string startFolder = Environment.CurrentDirectory;
+        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
+
+        public MainWindowTests()
+        {
+            folder = TestData.UseNewRoot();
+            foreach (string name in new[] { "Default.ini", "UserDefine.ini" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(folder, name));
+            Environment.CurrentDirectory = folder;
+            dismiss.Interval = 200;
+            dismiss.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.Modal)
+                        f.Close();
+            };
+            dismiss.Start();
+        }
+
+        public void Dispose()
+        {
+            dismiss.Stop();
+            Environment.CurrentDirectory = startFolder;
+        }
+
+        static frmMain Open()
+        {
+            frmMain form = new frmMain();
+            form.Show();
+            Pump(200);
+            return form;
+        }
+
+        static void Pump(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (T t in All<T>(c)) yield return t;
+            }
+        }
+
+        [Fact]
+        public void LayoutSavedOnClosingComesBackAtTheNextStart()
+        {
+            frmMain first = Open();
+            first.Location = new Point(60, 40);
+            first.Size = new Size(900, 600);
+            Pump(100);
+            first.Close();
+
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "UserDefine.ini"));
+            Assert.Contains("formlocationX=60", lines);
+            Assert.Contains("formWidth=900", lines);
+
+            frmMain second = Open();
+            Assert.Equal(new Point(60, 40), second.Location);
+            Assert.Equal(new Size(900, 600), second.Size);
+            second.Close();
+        }
+    }
+}
