@@ -395,7 +395,8 @@ namespace myStockLib
                     // The same address is read both as a file head and as a data record. A head
                     // tag of 0xFFFFFFFF marks the start of a new stock, and every record until the
                     // next head belongs to that stock.
-                    ReceiveFileHead filehead = (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead));
+                    // Only a head is read as one: a data record's bytes need not decode as label text.
+                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
                     ReceivePowerFilePack xdr = (ReceivePowerFilePack)Marshal.PtrToStructure(pData, typeof(ReceivePowerFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -462,7 +463,8 @@ namespace myStockLib
                 for (int i = 0; i < recvData.m_nPacketNum; i++)
                 {
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    ReceiveFileHead filehead = (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead));
+                    // Only a head is read as one: a data record's bytes need not decode as label text.
+                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
                     ReceiveMinuteFilePack kdata = (ReceiveMinuteFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveMinuteFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -553,7 +555,8 @@ namespace myStockLib
                     // with sequential packing and padding at the end. The head record has to fit
                     // inside that same slot.
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    ReceiveFileHead filehead = (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead));
+                    // Only a head is read as one: a data record's bytes need not decode as label text.
+                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
                     ReceiveHistoryFilePack kdata = (ReceiveHistoryFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveHistoryFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -626,7 +629,8 @@ namespace myStockLib
                 for (int i = 0; i < recvData.m_nPacketNum; i++)
                 {
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    ReceiveFileHead filehead = (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead));
+                    // Only a head is read as one: a data record's bytes need not decode as label text.
+                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
                     ReceiveMinuteFilePack kdata = (ReceiveMinuteFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveMinuteFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
