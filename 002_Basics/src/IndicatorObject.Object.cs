@@ -76,11 +76,11 @@ namespace Basics
         }
 
         /// <summary>
-        /// Writes R, G and B joined by '#'. Alpha is dropped.
+        /// Writes R, G and B joined by ',', as String2Color reads them. Alpha is dropped.
         /// </summary>
         public string Color2String(Color c)
         {
-            return c.R + "#" + c.G + "#" + c.B;
+            return c.R + "," + c.G + "," + c.B;
         }
 
         /// <summary>
@@ -508,6 +508,10 @@ namespace Basics
                 return new GUBI();
             if (name == StringTable.Get(10266))
                 return new TRIX();
+            // 指标网格里的这五个指标按其 GetTypeName 认
+            foreach (IndicatorObject o in new IndicatorObject[] { new LineBreakOut(), new FlatLineBreakOut(), new KPatern(), new Gap(), new BigRiseorDrop() })
+                if (name == o.GetTypeName())
+                    return o;
 
             return null;
         }

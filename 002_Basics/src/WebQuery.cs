@@ -126,6 +126,7 @@ namespace Basics
             }
             catch (System.Exception)
             {
+                data = ""; // 失败时 data 为空，包括处理程序自己抛出的异常
                 if (finished != null)
                 {
                     System.EventArgs args = new System.EventArgs();

@@ -1,0 +1,368 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Basics;
+using myStockLib;
+using myStockLib.Data;
+using Xunit;
+
+namespace TrendView.Tests
+{
+    /// <summary>
+    /// The main window's jobs through its own handlers and the real chart, started from the settings
+    /// files it ships in a fresh folder, with 250 day bars of SH600000 on file. Drawing a chart with
+    /// bars stops at the hidden price-step string in Basics Stock.DrawData (float/int.Parse throws);
+    /// the handlers are followed up to that draw and what they set before it is checked. Dialogs are
+    /// answered by a timer: OnModal when set, else closed.
+    /// </summary>
+    public class MainWindowJobsTests : IDisposable
+    {
+        readonly string folder;
+        readonly string startFolder = Environment.CurrentDirectory;
+        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
+        readonly myStockLib.Stock stock = TestData.Stock(StockMarket.SH, "600000", "PF");
+        Action<Form> OnModal;
+        frmMain form;
+
+        public MainWindowJobsTests()
+        {
+            folder = TestData.UseNewRoot();
+            foreach (string name in new[] { "Default.ini", "UserDefine.ini" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(folder, name));
+            Environment.CurrentDirectory = folder;
+            new KFileSaver().Save(stock, KType.Day, TestData.Bars(new DateTime(2010, 1, 4), 250));
+            StockContainer.Instance.Add(stock.CodeKey, stock);
+            dismiss.Interval = 200;
+            dismiss.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.Modal)
+                        Stops(() => { if (OnModal != null) OnModal(f); else f.Close(); });
+            };
+            dismiss.Start();
+            form = new frmMain();
+            form.Show();
+            Pump(200);
+        }
+
+        public void Dispose()
+        {
+            dismiss.Stop();
+            form.Dispose();
+            Environment.CurrentDirectory = startFolder;
+        }
+
+        static void Pump(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs a job; a stop at the hidden string in Stock.DrawData ends it, any other fault fails.
+        /// </summary>
+        static void Stops(Action job)
+        {
+            try { job(); }
+            catch (Exception ex)
+            {
+                Exception e = ex is TargetInvocationException ? ex.InnerException : ex;
+                if (!(e is FormatException && e.StackTrace.Contains("DrawData")))
+                    throw;
+            }
+        }
+
+        void Call(string handler, params object[] args)
+        {
+            MethodInfo m = typeof(frmMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (args.Length == 0 && m.GetParameters().Length == 2)
+                args = new object[] { null, EventArgs.Empty };
+            Stops(() => m.Invoke(form, args));
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        MasterChart Master { get { return Field<ChartContainer>("chartContainer").master; } }
+
+        /// <summary>
+        /// Loads the stock; the chart's scrollbar is then set up as OnReadDataFinished would have
+        /// done after the draw that stopped.
+        /// </summary>
+        void Load()
+        {
+            Stops(() => form.LoadStock(stock));
+            ChartContainer c = Field<ChartContainer>("chartContainer");
+            typeof(ChartContainer).GetMethod("OnScrollFinished", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { null, new MyScrollEventArgs(c.Start, c.End, true) });
+        }
+
+        [Fact]
+        public void TypingACodePicksTheStockThroughTheKeyForm()
+        {
+            OnModal = f => f.GetType().GetMethod("OnPick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            Call("OnKeyPressSearch", form, new KeyPressEventArgs('6'));
+            Assert.Equal("600000", Master.fnd.ID);
+            Assert.Equal(250, Master.fnd.dataClose.Count);
+        }
+
+        [Fact]
+        public void IndexLabelLoadsTheIndexOfItsTag()
+        {
+            myStockLib.Stock index = TestData.Stock(StockMarket.SH, "000001", "SZZS");
+            new KFileSaver().Save(index, KType.Day, TestData.Bars(new DateTime(2010, 1, 4), 120));
+            StockContainer.Instance.Add(index.CodeKey, index);
+            Call("OnFirstStockLabelClick");
+            Assert.Equal("000001", Master.fnd.ID);
+            Assert.Equal(120, Master.fnd.dataClose.Count);
+        }
+
+        [Fact]
+        public void PeriodButtonsReadTheStockInTheirPeriod()
+        {
+            Load();
+            Call("OnWeeklyClick");
+            int weeks = Master.fnd.dataClose.Count;
+            Call("OnMonthlyClick");
+            int months = Master.fnd.dataClose.Count;
+            Call("OnDailyClick");
+            Assert.Equal(new[] { 50, 12, 250 }, new[] { weeks, months, Master.fnd.dataClose.Count });
+            Call("OnIntradayClick");
+            Assert.Empty(Master.fnd.dataClose);
+        }
+
+        [Fact]
+        public void StyleAndAxisButtonsSetTheChartSettings()
+        {
+            Load();
+            Call("OnCandleStyleClick");
+            Assert.Equal(1, Basics.Stock.Kstyle);
+            Call("OnLineStyleClick");
+            Assert.Equal(2, Basics.Stock.Kstyle);
+            int axis = Basics.Stock.Coordination;
+            Call("OnCoordinationClick");
+            Assert.NotEqual(axis, Basics.Stock.Coordination);
+        }
+
+        [Fact]
+        public void ZoomPanAndKeysMoveTheView()
+        {
+            Load();
+            ChartContainer c = Field<ChartContainer>("chartContainer");
+            int start = c.Start;
+            Call("OnZoomOutClick");
+            Assert.True(c.Start < start);
+            Call("OnZoomInClick");
+            Assert.Equal(start, c.Start);
+            Message msg = new Message();
+            Call("ProcessCmdKey", msg, Keys.Left);
+            Assert.True(c.Start < start);
+            Call("OnMainKeyDown", form, new KeyEventArgs(Keys.Up));
+            Assert.True(c.End - c.Start < 250 - start);
+        }
+
+        [Fact]
+        public void PlayPansTheViewOnItsTimer()
+        {
+            Load();
+            ChartContainer c = Field<ChartContainer>("chartContainer");
+            Message msg = new Message();
+            Call("ProcessCmdKey", msg, Keys.Left);
+            int end = c.End;
+            Call("OnPlayBackClick");
+            Pump(500);
+            Assert.True(c.End > end);
+        }
+
+        [Fact]
+        public void MouseValueButtonShowsTheDetailsWindow()
+        {
+            Load();
+            Call("OnMouseValueToggleClick");
+            Assert.True(Master.frmDetail.Visible);
+            Assert.True(Master.fnd.IsDrawMouseValue);
+            Master.frmDetail.Visible = false;
+        }
+
+        [Fact]
+        public void F10ShowsTheBaseInformation()
+        {
+            Load();
+            string file = StockData.Instance.GetFileName(stock, DataType.PowerStock);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "x");
+            string shown = null;
+            OnModal = f => { shown = f.Text; f.Close(); };
+            Call("OnMainKeyDown", form, new KeyEventArgs(Keys.F10));
+            Assert.Equal("600000 PF", shown);
+        }
+
+        [Fact]
+        public void IndicatorMenuAddsASubChartAndTheRecentList()
+        {
+            Load();
+            OnModal = f => { f.DialogResult = DialogResult.OK; };
+            // The menu Tags are hidden strings (""), so the item names an indicator it doesn't mean.
+            Stops(() => Field<ToolStripMenuItem>("group2Item1").PerformClick());
+            ChartContainer c = Field<ChartContainer>("chartContainer");
+            Assert.Single(c.slaves);
+            ToolStripItem recent = Field<ToolStripDropDownButton>("indicatorDropDownButton").DropDownItems[0];
+            Assert.Equal(c.slaves[0].Indicatorobject.GetTypeName(), recent.Tag);
+            Stops(() => Field<ToolStripMenuItem>("group1Item2").PerformClick());
+            Assert.Single(Master.listIndicatorobject);
+        }
+
+        [Fact]
+        public void RecentIndicatorIsAddedAgainFromTheList()
+        {
+            Load();
+            OnModal = f => { f.DialogResult = DialogResult.OK; };
+            Document.KeepLastIndicators("LineBreakOut");
+            Call("RefreshRecentIndicatorsMenu");
+            Stops(() => Field<ToolStripDropDownButton>("indicatorDropDownButton").DropDownItems[0].PerformClick());
+            Assert.IsType<LineBreakOut>(Master.listIndicatorobject.Single());
+        }
+
+        [Fact]
+        public void SubChartSendsItsSignalsAndIsDeleted()
+        {
+            Load();
+            ChartContainer c = Field<ChartContainer>("chartContainer");
+            SlaveChart sc = new SlaveChart(c, Master.fnd);
+            sc.mapcontainer = c;
+            IndicatorObject kdj = new KDJ();
+            kdj.stock = Master.fnd;
+            kdj.CalculateALL();
+            sc.Indicatorobject = kdj;
+            Stops(() => c.AddSlave(sc));
+            Stops(() => typeof(SlaveChart).GetMethod("SendOscillatorProcess", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sc, new object[] { null, EventArgs.Empty }));
+            Assert.Same(kdj.dataPOI, Master.fnd.dataPOI);
+            string shown = null;
+            OnModal = f => { shown = f.GetType().Name; f.Close(); };
+            Stops(() => typeof(SlaveChart).GetMethod("MyParaSetting", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sc, new object[] { null, EventArgs.Empty }));
+            Assert.Equal("frmKDJDialog", shown);
+            Stops(() => typeof(SlaveChart).GetMethod("DeleteSlave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sc, new object[] { null, EventArgs.Empty }));
+            Assert.DoesNotContain(sc, c.slaves);
+        }
+
+        [Fact]
+        public void IndicatorGridFillsAndItsCellAddsTheGridIndicator()
+        {
+            Load();
+            Call("RefreshIndicatorGrid", Field<RibbonStyle.RibbonMenuButton>("indicatorGroupButton1"), EventArgs.Empty);
+            DataGridView grid = Field<DataGridView>("indicatorGrid");
+            Assert.Equal(Document.indicators.Count, grid.Rows.Count);
+            int row = Document.indicators.FindIndex(i => i is LineBreakOut);
+            Call("OnIndicatorCellClick", grid, new DataGridViewCellEventArgs(grid.Columns.Count - 1, row));
+            Assert.IsType<LineBreakOut>(Master.listIndicatorobject.Last());
+            Call("ClearAllIndicators");
+            Assert.Empty(Master.listIndicatorobject);
+        }
+
+        [Fact]
+        public void StatisticsBacktestsTheChartSignals()
+        {
+            Load();
+            Master.fnd.dataPOI = new System.Collections.Generic.List<int> { 10, -20, 30, -40 };
+            Call("CalculateTradeStatistics");
+            DataGridView trades = Field<DataGridView>("tradeGrid");
+            Assert.Equal("卖出--平", trades.Rows[3].Cells[2].Value);
+            Assert.Equal(2, Field<PLChart>("profitChart").listPnL.Count);
+        }
+
+        [Fact]
+        public void ChartSettingsDialogOpensFromTheMenu()
+        {
+            Load();
+            string shown = null;
+            OnModal = f => { shown = f.GetType().Name; f.Close(); };
+            Call("OnParameterClick");
+            Assert.Equal("frmStockDialog", shown);
+        }
+
+        [Fact]
+        public void SidePanelToggleAndTrayMinimizeRestore()
+        {
+            Control panel = Field<Control>("chartPanel");
+            bool shown = panel.Visible;
+            Call("OnSidePanelButtonClick");
+            Assert.NotEqual(shown, panel.Visible);
+            // Without a window manager the window can't be minimized (WindowState stays Normal),
+            // so the tray icon's click does the hiding here and then the restoring.
+            MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+            Call("OnTrayIconClick", null, left);
+            Assert.False(form.Visible);
+            Assert.True(Field<NotifyIcon>("trayIcon").Visible);
+            Call("OnTrayIconClick", null, left);
+            Assert.True(form.Visible);
+            Assert.Equal(FormWindowState.Normal, form.WindowState);
+        }
+
+        [Fact]
+        public void DroppedFileIsAcceptedButNotReadPastTheHiddenExtensions()
+        {
+            string file = Path.Combine(folder, "a.csv");
+            File.WriteAllText(file, "");
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            Call("OnDragEnterFile", form, e);
+            Assert.Equal(DragDropEffects.Copy, e.Effect);
+            Call("OnFileDrop", form, e);
+            Call("OnFileDrop", form, e);
+            Assert.Empty(Master.fnd.dataClose);
+        }
+
+        [Fact]
+        public void HotkeysFailToRegisterButCtrlF1StillHidesAndRestores()
+        {
+            Assert.Equal(0, Field<int>("hotkeyMainId"));
+            form.OnHotkey(Field<int>("hotkeyMainId"));
+            Assert.False(form.Visible);
+            form.OnHotkey(Field<int>("hotkeyMainId"));
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void MalformedUpdateReplyLeavesTheProgramRunning()
+        {
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:48613/");
+            server.Start();
+            server.BeginGetContext(r =>
+            {
+                HttpListenerContext c = server.EndGetContext(r);
+                byte[] reply = Encoding.ASCII.GetBytes("abc");
+                c.Response.OutputStream.Write(reply, 0, reply.Length);
+                c.Response.Close();
+            }, null);
+            WebQuery query = Field<WebQuery>("webQuery");
+            query.url = "http://127.0.0.1:48613/down/update.php";
+            query.OnFinished += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "OnUpdateDownloaded");
+            query.Start(null);
+            server.Stop();
+            Assert.Equal("", query.data);
+        }
+
+        [Fact]
+        public void UpdateReplyNewerThanTheVersionIsShown()
+        {
+            string shown = null;
+            OnModal = f => { shown = f.Text; f.Close(); };
+            WebQuery query = Field<WebQuery>("webQuery");
+            query.data = "1\n20120101\nnew";
+            Call("OnUpdateDownloaded", query, EventArgs.Empty);
+            Assert.Equal("系统升级提示", shown);
+        }
+    }
+}
