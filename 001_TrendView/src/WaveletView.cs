@@ -204,7 +204,7 @@ namespace TrendView
             for (int n = Controls.Count; n > 0; n--)
             { 
                 // Walk from the end so removing a control does not shift the ones still to visit.
-                if (Controls[n-1] is MasterChart)
+                if (Controls[n-1] is ChartContainer)
                     Controls.Remove(Controls[n-1]);
             }
             listCharts.Clear();

@@ -42,7 +42,7 @@ namespace TrendView
 			// Walks backwards because each removal shifts the indices of later controls.
 			for(int i=this.Controls.Count-1; i >= 0; i-- )
 			{
-				if (this.Controls[i] is MasterChart)
+				if (this.Controls[i] is ChartContainer)
 				{
 					this.Controls.Remove(this.Controls[i]);
 				}
@@ -154,7 +154,7 @@ namespace TrendView
 			this.btnCreate.Name = "btnCreate";
 			this.btnCreate.Size = new Size(100, 22);
 			this.btnCreate.TabIndex = 209;
-			this.btnCreate.Text = "";
+			this.btnCreate.Text = "4";
 			this.btnCreate.UseVisualStyleBackColor = true;
 			this.btnCreate.Click += new EventHandler(this.btnCreate_Click);
 			// button1

@@ -13,8 +13,8 @@ namespace TrendView
     {
         /// <summary>
         /// Stops the receiver, then writes window, toolbar and chart layout as name=value lines to
-        /// Config.txt in the executable's folder. Exceptions while writing are swallowed, so
-        /// closing goes on.
+        /// UserDefine.ini in the executable's folder, which OnFormLoad reads at the next start.
+        /// Exceptions while writing are swallowed, so closing goes on.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveLayoutOnClosing(object sender, FormClosingEventArgs e)
@@ -28,7 +28,7 @@ namespace TrendView
                 String s = Application.ExecutablePath;
                 // Keeps the folder with its trailing backslash: a\b\x.exe gives a\b\.
                 s = s.Substring(0, s.LastIndexOf("\\") + 1);
-                StreamWriter file = new StreamWriter(s + "Config.txt");
+                StreamWriter file = new StreamWriter(s + "UserDefine.ini");
                 file.WriteLine("**********configure file info**********");
                 // While maximized or minimized, RestoreBounds holds the normal-state bounds, so
                 // the saved size is the one the window returns to.
@@ -317,6 +317,18 @@ namespace TrendView
         }
 
         /// <summary>
+        /// Opens frmMain2, the analysis tool. It reads its own files into Document.stock, so it
+        /// gets a fresh one instead of the chart's data.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void OnAnalysisToolClick(object sender, EventArgs e)
+        {
+            Document.stock = new Basics.Stock();
+            frmMain2 analysisTool = new frmMain2();
+            analysisTool.Show();
+        }
+
+        /// <summary>
         /// Replays dataPOI as one long-only account. A positive entry buys at that bar's close, a
         /// negative one sells at the close of bar |entry|, and a zero entry takes the sell branch.
         /// Each sell row shows a per-trade return and the net value relative to all capital put in.
@@ -324,11 +336,11 @@ namespace TrendView
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CalculateTradeStatistics(object sender, EventArgs e)
         {
-            eVIOX1T9Ho.AllowUserToAddRows = false;
-            eVIOX1T9Ho.AllowUserToDeleteRows = false;
-            eVIOX1T9Ho.AutoGenerateColumns = false;
-            this.eVIOX1T9Ho.AlternatingRowsDefaultCellStyle.BackColor = Basics.Stock.color10;
-            eVIOX1T9Ho.Rows.Clear();
+            tradeGrid.AllowUserToAddRows = false;
+            tradeGrid.AllowUserToDeleteRows = false;
+            tradeGrid.AutoGenerateColumns = false;
+            this.tradeGrid.AlternatingRowsDefaultCellStyle.BackColor = Basics.Stock.color10;
+            tradeGrid.Rows.Clear();
             double totalvalue, actualvalue, total, i1, currentvalue;
             totalvalue = actualvalue = total = i1 = currentvalue = 0.0;
             List<double> list = new List<double>();
@@ -365,11 +377,11 @@ namespace TrendView
                             i1 = currentvalue;
                             tradecount += 1;
 
-                            eVIOX1T9Ho.Rows.Add(1);
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[0].Value = tradecount;
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[2].Value = "买入";
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
+                            tradeGrid.Rows.Add(1);
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[0].Value = tradecount;
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = "买入";
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
                         }
                         else
                         {
@@ -380,11 +392,11 @@ namespace TrendView
                             i1 = currentvalue;
                             tradecount += 1;
 
-                            eVIOX1T9Ho.Rows.Add(1);
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[0].Value = tradecount;
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[2].Value = "买入--平";
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
+                            tradeGrid.Rows.Add(1);
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[0].Value = tradecount;
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = "买入--平";
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
                         }
                     }
                     else
@@ -403,20 +415,20 @@ namespace TrendView
 
                             tradecount += 1;
 
-                            eVIOX1T9Ho.Rows.Add(1);
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[0].Value = tradecount;
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[2].Value = "卖出--平";
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
+                            tradeGrid.Rows.Add(1);
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[0].Value = tradecount;
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = listkeys[Math.Abs(listsignal[i])];
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = "卖出--平";
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = listclose[Math.Abs(listsignal[i])].ToString("F2");
                             // Net value as a percent of capital put in: 330000 on 300000 shows
                             // 110.00%.
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[6].Value = ((currentvalue / totalvalue * 100.0).ToString("F2") + "%");
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[5].Value = OnePnL.ToString("F2");
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[6].Value = ((currentvalue / totalvalue * 100.0).ToString("F2") + "%");
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[5].Value = OnePnL.ToString("F2");
                             if (PnL == -999.0)
                             {
                                 double f_PnL = ((currentvalue / totalvalue) - 1);
-                                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Value = ((f_PnL * 100).ToString("F2") + "%");
-                                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Style.BackColor = GetSignColor(f_PnL);
+                                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = ((f_PnL * 100).ToString("F2") + "%");
+                                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Style.BackColor = GetSignColor(f_PnL);
                                 listPnL.Add(f_PnL);
                                 PnL = currentvalue / totalvalue;
                             }
@@ -425,13 +437,13 @@ namespace TrendView
                                 // Change against the previous sale's net value ratio: 1.10
                                 // followed by 1.045 gives (1.045 - 1.10) / 1.10 = -5.00%.
                                 double f_PnL = ((currentvalue / totalvalue) - PnL) / PnL;
-                                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Value = ((f_PnL * 100).ToString("F2") + "%");
-                                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Style.BackColor = GetSignColor(f_PnL);
+                                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = ((f_PnL * 100).ToString("F2") + "%");
+                                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Style.BackColor = GetSignColor(f_PnL);
                                 listPnL.Add(f_PnL);
                                 PnL = currentvalue / totalvalue;
                             }
                             // Buy-and-hold benchmark: this close over the first close.
-                            eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[7].Value = ((listclose[Math.Abs(listsignal[i])] / listclose[0] * 100.0).ToString("F2") + "%");
+                            tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[7].Value = ((listclose[Math.Abs(listsignal[i])] / listclose[0] * 100.0).ToString("F2") + "%");
                         }
                     }
                 }
@@ -490,31 +502,31 @@ namespace TrendView
                     ave = (negetics - positics) / list.Count;
                 }
                 // An empty row separates the trades from the caption row and the summary values.
-                eVIOX1T9Ho.Rows.Add(1);
-                eVIOX1T9Ho.Rows.Add(1);
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[1].Value = "交易次数";
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[2].Value = "胜率";
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[3].Value = "总金额";
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Value = "净值";
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[5].Value = "赔率";
-                eVIOX1T9Ho.Rows.Add(1);
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[1].Value = scale.ToString("F2");
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[2].Value = (rate * 100.0).ToString("F2");
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[3].Value = ((actualvalue / totalvalue * 100).ToString("F2") + "%");
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[4].Value = ((listclose[listclose.Count - 1] / listclose[0] * 100).ToString("F2") + "%");
-                eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[5].Value = ave_scale.ToString("F2");
-                eVIOX1T9Ho.CurrentCell = eVIOX1T9Ho.Rows[eVIOX1T9Ho.Rows.Count - 1].Cells[0];
-                // Converted to percent before being handed to MxcOn4Ftah; the grid cells above
+                tradeGrid.Rows.Add(1);
+                tradeGrid.Rows.Add(1);
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = "交易次数";
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = "胜率";
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = "总金额";
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = "净值";
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[5].Value = "赔率";
+                tradeGrid.Rows.Add(1);
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = scale.ToString("F2");
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = (rate * 100.0).ToString("F2");
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = ((actualvalue / totalvalue * 100).ToString("F2") + "%");
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = ((listclose[listclose.Count - 1] / listclose[0] * 100).ToString("F2") + "%");
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[5].Value = ave_scale.ToString("F2");
+                tradeGrid.CurrentCell = tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[0];
+                // Converted to percent before being handed to profitChart; the grid cells above
                 // already hold their own percent strings.
                 for (int i = 0; i < listPnL.Count; i++)
                 {
                     listPnL[i] = listPnL[i] * 100;
                 }
 
-                MxcOn4Ftah.listPnL = listPnL;
+                profitChart.listPnL = listPnL;
                 CCI macd = new CCI();
                 macd.stock = chartContainer.master.fnd;
-                MxcOn4Ftah.Indicatorobject = macd;
+                profitChart.Indicatorobject = macd;
                 int pc = 0;
                 for (int i = 0; i < listPnL.Count; i++)
                 {
@@ -523,20 +535,20 @@ namespace TrendView
                         pc++;
                     }
                 }
-                MxcOn4Ftah.E = Basics.Tool.CalE(listPnL);
-                MxcOn4Ftah.SD = Math.Sqrt(Basics.Tool.CalD(listPnL));
-                MxcOn4Ftah.SP = MxcOn4Ftah.E / MxcOn4Ftah.SD;
-                MxcOn4Ftah.WinRate = (double)pc / (double)listPnL.Count * 100.0;
-                MxcOn4Ftah.Start = 0;
-                MxcOn4Ftah.End = listPnL.Count - 1;
-                MxcOn4Ftah.Draw();
+                profitChart.E = Basics.Tool.CalE(listPnL);
+                profitChart.SD = Math.Sqrt(Basics.Tool.CalD(listPnL));
+                profitChart.SP = profitChart.E / profitChart.SD;
+                profitChart.WinRate = (double)pc / (double)listPnL.Count * 100.0;
+                profitChart.Start = 0;
+                profitChart.End = listPnL.Count - 1;
+                profitChart.Draw();
             }
             else
             {
                 // With no signals the previous series is cleared, so the plot shows no stale
                 // results.
-                MxcOn4Ftah.listPnL.Clear();
-                MxcOn4Ftah.Draw();
+                profitChart.listPnL.Clear();
+                profitChart.Draw();
             }
         }
 
@@ -544,7 +556,7 @@ namespace TrendView
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSidePanelButtonClick(object sender, EventArgs e)
         {
-            panelToggleButton.Checked = !panelToggleButton.Checked;
+            panelToggleButton.Checked = !chartPanel.Visible; // 按钮跟面板走，设计时二者并不同步
             chartPanel.Visible = panelToggleButton.Checked;
         }
 
