@@ -214,7 +214,7 @@ namespace TrendView
 
             for (int i = 0; i < Document.fft.Magnitude.Length; i++)
                 dataClose.Add(Math.Log(Document.fft.Magnitude[i]));
-            Stock fndData = new Stock();
+            Basics.Stock fndData = new Basics.Stock();
             fndData.dataClose = dataClose;
 
             magMinTextBox.Text = Document.fft.MagMin.ToString();
@@ -238,10 +238,10 @@ namespace TrendView
         private void OnLowFrequencyTick(object sender, EventArgs e)
         {
             // Keeps the low bound at least 10 below the high bound by stepping the moved bar back
-            // one SmallChange.
+            // one SmallChange, but not below its minimum.
             if (lowFrequencyTrackBar.Value >= highFrequencyTrackBar.Value - 10)
             {
-                lowFrequencyTrackBar.Value -= lowFrequencyTrackBar.SmallChange;
+                lowFrequencyTrackBar.Value = Math.Max(lowFrequencyTrackBar.Minimum, lowFrequencyTrackBar.Value - lowFrequencyTrackBar.SmallChange);
                 return;
             }
             lowFrequencyTextBox.Text = lowFrequencyTrackBar.Value.ToString();
@@ -255,10 +255,10 @@ namespace TrendView
         private void OnHighFrequencyTick(object sender, EventArgs e)
         {
             // Keeps the high bound at least 10 above the low bound by stepping the moved bar
-            // forward one SmallChange.
+            // forward one SmallChange, but not above its maximum.
             if (lowFrequencyTrackBar.Value >= highFrequencyTrackBar.Value - 10)
             {
-                highFrequencyTrackBar.Value += highFrequencyTrackBar.SmallChange;
+                highFrequencyTrackBar.Value = Math.Min(highFrequencyTrackBar.Maximum, highFrequencyTrackBar.Value + highFrequencyTrackBar.SmallChange);
                 return;
             }
             highFrequencyTextBox.Text = highFrequencyTrackBar.Value.ToString();
@@ -378,7 +378,7 @@ namespace TrendView
             String FileName = stockCodeTextBox.Text;
             if (Tool.IsNumeric(FileName) == false)
             {
-                MessageForm.show("請輸入股號");
+                Msgfrm.show("請輸入股號");
                 return;
             }
 
@@ -419,7 +419,7 @@ namespace TrendView
 
             if (CntTry == 5)
             {
-                MessageForm.show("無法擷取資料");
+                Msgfrm.show("無法擷取資料");
                 Cursor.Current = Cursors.Default;
                 return;
             }
@@ -443,7 +443,7 @@ namespace TrendView
             String FileName = stockCodeTextBox.Text;
             if (Tool.IsNumeric(FileName) == false)
             {
-                MessageForm.show("請輸入股號");
+                Msgfrm.show("請輸入股號");
                 return;
             }
 
@@ -480,7 +480,7 @@ namespace TrendView
 
             if (CntTry == 5)
             {
-                MessageForm.show("無法擷取資料");
+                Msgfrm.show("無法擷取資料");
                 Cursor.Current = Cursors.Default;
                 return;
             }
@@ -516,6 +516,10 @@ namespace TrendView
         private void ComputeRiseFallStatistics(object sender, EventArgs e)
         {
             String strResult = "";
+            // 漲跌: 每根收盤與前一根收盤之差
+            if (Document.stock.dataRiseDown.Count == 0)
+                for (int i = 1; i < Document.stock.dataClose.Count; i++)
+                    Document.stock.dataRiseDown.Add(Document.stock.dataClose[i] - Document.stock.dataClose[i - 1]);
             if (Document.stock.dataRiseDown.Count == 0)
             {
                 MessageBox.Show("沒有個股資料", "警告");
@@ -552,6 +556,8 @@ namespace TrendView
                     TempRiseCnt = 0;
                 }
             }
+            if (TempRiseCnt != 0)
+                RiseCnt.Add(TempRiseCnt);
 
             for (int i = 0; i < Document.stock.dataRiseDown.Count; i++)
             {
@@ -564,17 +570,19 @@ namespace TrendView
                     TempDownCnt = 0;
                 }
             }
+            if (TempDownCnt != 0)
+                DownCnt.Add(TempDownCnt);
 
 
-            // A run of 20 or more equal signs indexes past these arrays and throws
-            // IndexOutOfRangeException. Only lengths 1 to 19 are printed below.
+            // Runs of 20 or more are left out of these tables. Only lengths 1 to 19 are printed
+            // below.
             int[] RiseResult = new int[20];
             int[] DownResult = new int[20];
 
             for (int i = 0; i < RiseCnt.Count; i++)
-                RiseResult[RiseCnt[i]]++;
+                if (RiseCnt[i] < 20) RiseResult[RiseCnt[i]]++;
             for (int i = 0; i < DownCnt.Count; i++)
-                DownResult[DownCnt[i]]++;
+                if (DownCnt[i] < 20) DownResult[DownCnt[i]]++;
 
 
             // Both shares divide by dataClose.Count, not by dataRiseDown.Count. For example, 130
@@ -599,7 +607,7 @@ namespace TrendView
                 strResult = strResult + i.ToString().PadRight(10) + (RiseResult[i].ToString() + strRise).PadRight(20) + (DownResult[i].ToString() + strDown).PadRight(20) + Environment.NewLine;
             }
 
-            this.SloOut1DEP.Text = strResult;
+            this.OverviewTextBox.Text = strResult;
         }
 
         private void NoOpHandlerThree(object sender, EventArgs e)

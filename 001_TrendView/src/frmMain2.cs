@@ -9,17 +9,7 @@ namespace TrendView
 {
     public partial class frmMain2 : Form
     {
-        /// <summary>
-        /// Its selected index is saved and restored as a number, not as text, so the list's item
-        /// order is part of the settings file format.
-        /// </summary>
-        private ComboBox comboTrendMethod;
         private System.ComponentModel.IContainer components = null;
-        /// <summary>
-        /// Starts true so that the first drop is handled. OnFormDragDrop flips it on every call, so
-        /// only every other DragDrop call loads files.
-        /// </summary>
-        private bool dragBusy = true;
         public bool IsRecognizing = false;
         public frmMain2()
         {
@@ -58,12 +48,10 @@ namespace TrendView
             try
             {
                 string line="";
-                int v;
                 Point location;
                 // Keeps only the text after the first '='. A line with no '=' throws, and the
                 // catch below reports it.
                 line = mystream.ReadLine().Split('=')[1];
-                v = int.Parse(line);
 
                 // Location and size are four "key=value" lines in the order X, Y, width, height.
                 location = new Point();
@@ -103,7 +91,7 @@ namespace TrendView
 
                 comboLanguage.Text = mystream.ReadLine();
                 // A saved index outside the list's range throws, like a bad parse.
-                comboTrendMethod.SelectedIndex = int.Parse(mystream.ReadLine());
+                comboBorderCount.SelectedIndex = int.Parse(mystream.ReadLine());
                 comboDensity.Text = mystream.ReadLine();
                 checkHighContrast.Checked = bool.Parse(mystream.ReadLine());
 
@@ -133,7 +121,7 @@ namespace TrendView
 
                 checkAnimate.Checked=bool.Parse(mystream.ReadLine());
                 checkConfirmExit.Checked = bool.Parse(mystream.ReadLine());
-                liaim1v8ir.Checked = bool.Parse(mystream.ReadLine());
+                checkOpaque.Checked = bool.Parse(mystream.ReadLine());
 
                 checkAutoUpdate.Checked = bool.Parse(mystream.ReadLine());
                 checkRememberMe.Checked = bool.Parse(mystream.ReadLine());
@@ -226,7 +214,7 @@ namespace TrendView
                 mystream.WriteLine(checkSplitLocked.Checked.ToString());
 
                 mystream.WriteLine(comboLanguage.Text);
-                mystream.WriteLine(comboTrendMethod.SelectedIndex);
+                mystream.WriteLine(comboBorderCount.SelectedIndex);
                 mystream.WriteLine(comboDensity.Text);
                 mystream.WriteLine(checkHighContrast.Checked.ToString());
 
@@ -255,7 +243,7 @@ namespace TrendView
 
                 mystream.WriteLine(checkAnimate.Checked.ToString());
                 mystream.WriteLine(checkConfirmExit.Checked.ToString());
-                mystream.WriteLine(liaim1v8ir.Checked.ToString());
+                mystream.WriteLine(checkOpaque.Checked.ToString());
 
                 mystream.WriteLine(checkAutoUpdate.Checked.ToString());
                 mystream.WriteLine(checkRememberMe.Checked.ToString());
@@ -287,6 +275,14 @@ namespace TrendView
             }
         }
 
+        /// <summary>
+        /// refreshTimer ticks every 60 seconds; nothing in the form shows a job for it.
+        /// </summary>
+        private void OnRefreshTimerTick(object sender, EventArgs e)
+        {
+
+        }
+
         private void NoOpHandlerA(object sender, EventArgs e)
         {
            
@@ -306,9 +302,9 @@ namespace TrendView
                 return;
             }
 
-            // The caption is the state. "重新识别" means idle, so this click starts training. Any
-            // other caption means training is running, so this click stops it.
-            if (buttonApply.Text == "重新识别")
+            // The caption is the state. "取消" means training is running, so this click stops it.
+            // Any other caption, the first "決策" included, means idle, so this click starts training.
+            if (buttonApply.Text != "取消")
             {
                 // Each box must hold a number the current culture can parse. Otherwise the parse
                 // throws before training starts.
@@ -451,7 +447,7 @@ namespace TrendView
                     // example, 500 points with windowSize 20 and checkSize 10 give 470.
                     bpStartTrackBar.Maximum = Document.stock.dataClose.Count - chartMain.windowSize - chartMain.checkSize;
 
-                    Document.stock.windowsize = int.Parse(comboRange.Text);
+                    Document.stock.windowsize = comboRange.Text == "全部" ? Document.stock.dataClose.Count : int.Parse(comboRange.Text);
                     // LineNum is set only by a checked radio. If none is checked, it keeps its
                     // earlier value.
                     if (line1Radio.Checked) Document.stock.LineNum = 1;
@@ -500,9 +496,6 @@ namespace TrendView
 
         private void OnFormDragDrop(object sender, DragEventArgs e)
         {
-            // Every other call returns at once, see dragBusy.
-            dragBusy = !dragBusy;
-            if (dragBusy) return;
             string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
             int NumItems = files.Length;//代表拖入文件的个数
             for (int i = 0; i < NumItems; i++)
@@ -575,7 +568,7 @@ namespace TrendView
         private void OnWindowSizeChanged(object sender, EventArgs e)
         {
             // A non-numeric range text throws here.
-            Document.stock.windowsize = int.Parse(comboRange.Text);
+            Document.stock.windowsize = comboRange.Text == "全部" ? Document.stock.dataClose.Count : int.Parse(comboRange.Text);
             chartMain.ForceRedrawOnce = true;
             chartMain.Draw();
         }
@@ -595,7 +588,7 @@ namespace TrendView
 
             // The window size and line choice are refreshed from the UI before detection, because
             // they may have changed since the file was loaded.
-            Document.stock.windowsize = int.Parse(comboRange.Text);
+            Document.stock.windowsize = comboRange.Text == "全部" ? Document.stock.dataClose.Count : int.Parse(comboRange.Text);
             if (line1Radio.Checked) Document.stock.LineNum = 1;
             if (line2Radio.Checked) Document.stock.LineNum = 2;
             if (line3Radio.Checked) Document.stock.LineNum = 3;

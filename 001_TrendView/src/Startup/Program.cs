@@ -12,7 +12,7 @@ namespace Startup
 	internal static class Program
 	{
 		[STAThread]
-		static void Main()
+		static void Main(string[] args)
 		{
 			// Handlers are registered before loading and Run so that startup failures are logged
 			// too.
@@ -26,7 +26,7 @@ namespace Startup
 				myStockLib.Data.YJ.CodeFileLoader cfl = new myStockLib.Data.YJ.CodeFileLoader();
 				cfl.Load();
 				StockReceiver.Instance.CreateWindow();
-				Application.Run(frmMain.Instance);
+				Application.Run(args.Length > 0 && args[0] == "frmMain2" ? (Form)new frmMain2() : frmMain.Instance);
 			}
 			catch (Exception ex)
 			{
