@@ -60,6 +60,15 @@ namespace TrendView
         }
         private void ButtonCalculate_Click(object sender, EventArgs e)
         {
+            // A click while running only stops the scan; the setup below is for a new run.
+            if (buttonCalculate.Text != "开始计算")
+            {
+                this.buttonCalculate.Text = "开始计算";
+                this.buttonCalculate.ForeColor = Color.Green;
+                KeepGoing = false;
+                threadWorker.Abort();
+                return;
+            }
             if (radioButtonDaTuXian.Checked)
             {
                 ktype = KType.Day;
@@ -81,7 +90,7 @@ namespace TrendView
             begindate = int.Parse(dt1.Year.ToString(ProcessMemoryAccess.DecryptResourceString(19750)) + dt1.Month.ToString(ProcessMemoryAccess.DecryptResourceString(19758)) + dt1.Day.ToString(ProcessMemoryAccess.DecryptResourceString(19766)));
             enddate = int.Parse(dt2.Year.ToString(ProcessMemoryAccess.DecryptResourceString(19774)) + dt2.Month.ToString(ProcessMemoryAccess.DecryptResourceString(19782)) + dt2.Day.ToString(ProcessMemoryAccess.DecryptResourceString(19790)));
 
-            Stock stk = new Stock();
+            myStockLib.Stock stk = new myStockLib.Stock();
             stk.Market = StockMarket.SH;
             stk.Code = "000001";
             // The reference series for SH 000001 decides which trading days get a chart.
@@ -123,13 +132,6 @@ namespace TrendView
                 KeepGoing = true;
                 threadWorker.Start();
             }
-            else
-            {
-                this.buttonCalculate.Text = "开始计算";
-                this.buttonCalculate.ForeColor = Color.Green;
-                KeepGoing = false;
-                threadWorker.Abort();
-            }
         }
 
         void threadWorkerPro()
@@ -170,9 +172,9 @@ namespace TrendView
                     // next stock.
                     System.Windows.Forms.Application.DoEvents();
 
-                    // Only stocks of type EE or EF are scanned.
-                    if (StockContainer.Instance.Values[i].Type != StockType.EE
-                        && StockContainer.Instance.Values[i].Type != StockType.EF)
+                    // Only Shanghai and Shenzhen A shares are scanned.
+                    if (StockContainer.Instance.Values[i].Type != StockType.shA
+                        && StockContainer.Instance.Values[i].Type != StockType.szA)
                     {
                         continue;
                     }

@@ -68,7 +68,7 @@ namespace TrendView
             }
             else
             {
-                btExec.Text = "继续执行";
+                btExec.Text = "计算相关系数";
                 btExec.ForeColor = Color.Green;
                 KeepGoing = false;
                 thread.Abort();
@@ -127,6 +127,7 @@ namespace TrendView
             this.progressBar1.Maximum = listXML.Count;
             this.progressBar1.Value = 0;
 
+            stock1.ReadFile(tbPathXML3S.Text, "", "");
             stock1.Cal_Returns();
 
             // Nothing is computed unless the reference series has at least periods closes.
@@ -154,6 +155,10 @@ namespace TrendView
                     Application.DoEvents();
                     if (!KeepGoing) break;
 
+                    // ReadFile sets no name, so the file name stands for it.
+                    stock2.Initial();
+                    stock2.ReadFile(listXML[j], "", "");
+                    stock2.Name = Path.GetFileNameWithoutExtension(listXML[j]);
                     stock2.Cal_Returns();
                     if (stock2.dataClose.Count < periods) continue;
                     if (stock2.Name == "") continue;

@@ -9,7 +9,7 @@ using Stock = myStockLib.Stock;
 namespace TrendView
 {
     /// <summary>
-    /// The scanner window scans indices and ETFs against the checked indicators, scores recent
+    /// The scanner window scans A shares against the checked indicators, scores recent
     /// signals, and lists volume and price changes with one row per stock.
     /// </summary>
     public class frmScanner : System.Windows.Forms.Form
@@ -190,7 +190,7 @@ namespace TrendView
                 int v0 = Environment.TickCount;
                 this.progressBar1.Minimum = 0;
                 // Maximum counts every stock in the container, including those skipped as
-                // non-index.
+                // non-A-share.
                 this.progressBar1.Maximum = StockContainer.Instance.Count;
                 this.progressBar1.Value = 0;
 
@@ -208,8 +208,8 @@ namespace TrendView
                     // checked on the next pass.
                     System.Windows.Forms.Application.DoEvents();
 
-                    // Only indices and ETFs go on to be scanned.
-                    if (StockContainer.Instance.Values[i].Type != StockType.Index && StockContainer.Instance.Values[i].Type != StockType.Etf)
+                    // Only Shanghai and Shenzhen A shares go on to be scanned.
+                    if (StockContainer.Instance.Values[i].Type != StockType.shA && StockContainer.Instance.Values[i].Type != StockType.szA)
                     {
                         continue;
                     }
@@ -256,6 +256,7 @@ namespace TrendView
                     Document.WeekStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Week, 300);
                     Document.MonthStock.ReadDatMem(StockContainer.Instance.Values[i], KType.Month, 300);
 
+                    Document.tempStock = Document.DayStock;
                     for (int iIndicator = 0; iIndicator < newIndicators.Count; iIndicator++)
                     {
                         TraderObject indicator = newIndicators[iIndicator] as TraderObject;
@@ -273,7 +274,7 @@ namespace TrendView
                         // Document.tempStock follows the buffer of the indicator just processed.
                         // The bar count below and the volume and price figures after the loop all
                         // read it, so they use the period of the last indicator that matched a
-                        // ktype.
+                        // ktype, or the daily bars when none did.
                         Document.tempStock = indicator.stock;
 
 
@@ -323,7 +324,9 @@ namespace TrendView
                         }
                     }
 
-                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 3].Value = iScore;
+                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 7].Value = iScore;
+                    // Too few bars of that period for the figures below: they stay empty.
+                    if (Document.tempStock.dataClose.Count < 14) continue;
 
                     double preP = Document.tempStock.dataVolume[Document.tempStock.dataVolume.Count - 1];
                     double v1 = Document.tempStock.dataVolume[Document.tempStock.dataVolume.Count - 2];
@@ -338,7 +341,7 @@ namespace TrendView
                     // entries.
                     v1 = (v1 + v2 + v3 + v4 + v5) / 5.0;
                     double vRepo = double.Parse(((preP - v1) / v1 * 100.0).ToString("000.00"));
-                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 4].Value = vRepo;
+                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 6].Value = vRepo;
 
                     double newClose = Document.tempStock.dataClose[Document.tempStock.dataClose.Count - 1];
                     // Count - 14 is 13 bars before the newest. A close of 11.0 now against 10.0
@@ -352,9 +355,9 @@ namespace TrendView
                     cl14 = StockContainer.Instance[(dataGridView1.Rows[iRow].Tag as Stock).CodeKey].Open;
                     newClose = StockContainer.Instance[(dataGridView1.Rows[iRow].Tag as Stock).CodeKey].New;
                     clRepo = double.Parse(((newClose - cl14) / cl14 * 100.0).ToString("000.00"));
-                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 6].Value = clRepo;
+                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 4].Value = clRepo;
 
-                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 7].Value = double.Parse(newClose.ToString("000.00"));
+                    dataGridView1.Rows[iRow].Cells[dataGridView1.ColumnCount - 3].Value = double.Parse(newClose.ToString("000.00"));
 
                     // Moving the current cell keeps the newest row in view.
                     dataGridView1.CurrentCell = dataGridView1.Rows[iRow].Cells[0];
@@ -480,7 +483,7 @@ namespace TrendView
             int colIndex = e.ColumnIndex;
             int rowIndex = e.RowIndex;
 
-            if (colIndex == 0 || colIndex == 1 || colIndex == this.dataGridView1.Columns.Count - 2 && rowIndex >= 0)
+            if ((colIndex == 0 || colIndex == 1 || colIndex == this.dataGridView1.Columns.Count - 2) && rowIndex >= 0)
             {
                 frmMain.Instance.LoadStock(dataGridView1.Rows[rowIndex].Tag as Stock);
             }
@@ -644,7 +647,7 @@ namespace TrendView
 
         #region 在表格中查找特定项
         /// <summary>
-        /// Searches from SetGetRow downward, first for the text inside the stock's ShortName, then
+        /// Searches from SetGetRow downward, first for the text in the name's pinyin initials, then
         /// inside the code or name cell. On a hit it selects the cell and leaves SetGetRow on that
         /// row. With no hit it resets SetGetRow to 0 so the next search starts at the top. An empty
         /// query or an empty grid does nothing.
@@ -665,7 +668,7 @@ namespace TrendView
 
             for (; i < Gr_max; i++)
             {
-                string stockName = (dataGridView1.Rows[i].Tag as Stock).ShortName;
+                string stockName = StringHelper.GetPinYin((dataGridView1.Rows[i].Tag as Stock).Name);
                 // The first-character test comes before the substring compare. Overall it is a
                 // contains test: "AB" matches "XABY" at ix = 1.
                 for (int ix = 0; ix < stockName.Length; ix++)
