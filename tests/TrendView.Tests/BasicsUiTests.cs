@@ -11,11 +11,6 @@ namespace TrendView.Tests
 {
     public class BasicsUiTests
     {
-        static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         static void Pick(ComboBox box, string item)
         {
             box.SelectedIndex = box.Items.IndexOf(item);
@@ -29,8 +24,8 @@ namespace TrendView.Tests
             {
                 dlg.indicator = zdzb;
                 dlg.Show();
-                Find<TextBox>(dlg, "txtNDays1").Text = "33";
-                Pick(Find<ComboBox>(dlg, "comboBox1"), "年线");
+                TestData.Find<TextBox>(dlg, "txtNDays1").Text = "33";
+                Pick(TestData.Find<ComboBox>(dlg, "comboBox1"), "年线");
                 // 确认 applies; it used to be wired to the cancel handler.
                 dlg.Controls.OfType<Button>().First(b => b.Text == "确认").PerformClick();
 
@@ -79,7 +74,7 @@ namespace TrendView.Tests
             {
                 dlg.indicator = mm;
                 dlg.Show();
-                Pick(Find<ComboBox>(dlg, "cboTargetData"), "成交量");
+                Pick(TestData.Find<ComboBox>(dlg, "cboTargetData"), "成交量");
                 dlg.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
             }
             Assert.Equal(TargetData.Volume, mm.targetData);

@@ -51,7 +51,7 @@ namespace TrendView.Tests
                 dismiss.Start();
                 Form = new frmMain2();
                 Form.Show();
-                Pump(300);
+                TestData.Pump(300);
             }
 
             /// <summary>
@@ -77,9 +77,9 @@ namespace TrendView.Tests
                 Button b = Get<Button>(button);
                 for (Control c = b.Parent; c != null; c = c.Parent)
                     if (c is TabPage) Get<TabControl>("mainTabs").SelectedTab = (TabPage)c;
-                Pump(100);
+                TestData.Pump(100);
                 b.PerformClick();
-                Pump(100);
+                TestData.Pump(100);
             }
 
             public void Dispose()
@@ -91,15 +91,6 @@ namespace TrendView.Tests
             }
         }
 
-        static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>
         /// Puts bars into the shared Document.stock, as a loaded file would (dates before 2012).
@@ -180,7 +171,7 @@ namespace TrendView.Tests
                 w.Click("buttonApply");
                 Stopwatch sw = Stopwatch.StartNew();
                 while (w.Get<Button>("buttonApply").Text != "重新识别" && sw.Elapsed.TotalSeconds < 60)
-                    Pump(50);
+                    TestData.Pump(50);
 
                 Assert.Equal("重新识别", w.Get<Button>("buttonApply").Text);
                 Basics.Stock fnd = w.Get<Basics.ctlChart>("chartMain").fnd;

@@ -48,7 +48,7 @@ namespace TrendView.Tests
             dismiss.Start();
             form = new frmMain();
             form.Show();
-            Pump(200);
+            TestData.Pump(200);
         }
 
         public void Dispose()
@@ -58,15 +58,6 @@ namespace TrendView.Tests
             Environment.CurrentDirectory = startFolder;
         }
 
-        static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>
         /// Runs a job; a stop at the hidden string in Stock.DrawData ends it, any other fault fails.
@@ -181,7 +172,7 @@ namespace TrendView.Tests
             Call("ProcessCmdKey", msg, Keys.Left);
             int end = c.End;
             Call("OnPlayBackClick");
-            Pump(500);
+            TestData.Pump(500);
             Assert.True(c.End > end);
         }
 

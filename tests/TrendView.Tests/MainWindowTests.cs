@@ -50,19 +50,10 @@ namespace TrendView.Tests
         {
             frmMain form = new frmMain();
             form.Show();
-            Pump(200);
+            TestData.Pump(200);
             return form;
         }
 
-        static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         static IEnumerable<T> All<T>(Control parent) where T : Control
         {
@@ -79,7 +70,7 @@ namespace TrendView.Tests
             frmMain first = Open();
             first.Location = new Point(60, 40);
             first.Size = new Size(900, 600);
-            Pump(100);
+            TestData.Pump(100);
             first.Close();
 
             string[] lines = File.ReadAllLines(Path.Combine(folder, "UserDefine.ini"));

@@ -13,56 +13,8 @@ namespace TrendView.Tests
     /// The windows the main menu opens, each driven through its own controls on stored day bars.
     /// Message boxes are closed as a user would and their texts kept in Notices.
     /// </summary>
-    public class MenuWindowsTests : IDisposable
+    public class MenuWindowsTests : FormTests
     {
-        readonly List<string> Notices = new List<string>();
-        readonly List<Form> opened = new List<Form>();
-        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
-
-        public MenuWindowsTests()
-        {
-            dismiss.Interval = 50;
-            dismiss.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal && !opened.Contains(f))
-                    {
-                        Notices.Add(f.Text);
-                        f.Close();
-                    }
-            };
-            dismiss.Start();
-        }
-
-        public void Dispose()
-        {
-            dismiss.Stop();
-            foreach (Form f in opened)
-                f.Hide();
-        }
-
-        T Open<T>(T form) where T : Form
-        {
-            opened.Add(form);
-            form.Show();
-            Pump(100);
-            return form;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>
         /// Stocks in the container, each with 400 stored day bars from 2010-01-04 (to mid 2011).

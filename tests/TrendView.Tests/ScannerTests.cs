@@ -16,57 +16,13 @@ namespace TrendView.Tests
     /// on stored day bars. Message boxes are closed as a user would and their titles kept in
     /// Notices.
     /// </summary>
-    public class ScannerTests : IDisposable
+    public class ScannerTests : FormTests
     {
-        readonly List<string> Notices = new List<string>();
-        readonly List<Form> opened = new List<Form>();
-        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
-
         public ScannerTests()
         {
             TestData.UseNewRoot();
-            dismiss.Interval = 50;
-            dismiss.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal && !opened.Contains(f))
-                    {
-                        Notices.Add(f.Text);
-                        f.Close();
-                    }
-            };
-            dismiss.Start();
         }
 
-        public void Dispose()
-        {
-            dismiss.Stop();
-            foreach (Form f in opened)
-                f.Hide();
-        }
-
-        T Open<T>(T form) where T : Form
-        {
-            opened.Add(form);
-            form.Show();
-            Pump(100);
-            return form;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        static void Pump(int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         static void WaitFor(Button button, string idle)
         {

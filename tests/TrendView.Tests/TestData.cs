@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using myStockLib;
 using Xunit;
 
@@ -59,6 +63,24 @@ namespace TrendView.Tests
             return stock;
         }
 
+        /// <summary>
+        /// Runs the message loop for ms milliseconds.
+        /// </summary>
+        public static void Pump(int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
         public static ReportData Report(StockMarket market, string code, string name, float price)
         {
             ReportData r = new ReportData();
@@ -67,6 +89,57 @@ namespace TrendView.Tests
             r.Name = name;
             r.New = price;
             return r;
+        }
+    }
+
+    /// <summary>
+    /// Windows opened by a test; every other modal form (a notice) is closed as a user would,
+    /// its caption noted.
+    /// </summary>
+    public abstract class FormTests : IDisposable
+    {
+        protected readonly List<string> Notices = new List<string>();
+        readonly List<Form> opened = new List<Form>();
+        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
+
+        protected FormTests()
+        {
+            dismiss.Interval = 50;
+            dismiss.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.Modal && !opened.Contains(f))
+                    {
+                        Notices.Add(f.Text);
+                        f.Close();
+                    }
+            };
+            dismiss.Start();
+        }
+
+        public void Dispose()
+        {
+            dismiss.Stop();
+            foreach (Form f in opened)
+                f.Hide();
+        }
+
+        protected T Open<T>(T form) where T : Form
+        {
+            opened.Add(form);
+            form.Show();
+            TestData.Pump(100);
+            return form;
+        }
+
+        protected static T Find<T>(Control parent, string name) where T : Control
+        {
+            return TestData.Find<T>(parent, name);
+        }
+
+        protected static void Pump(int ms)
+        {
+            TestData.Pump(ms);
         }
     }
 }
