@@ -62,15 +62,15 @@ namespace Basics
         }
 
         /// <summary>
-        /// Three-sigma test on the changes from one value to the next; a jump flags the bar it
-        /// lands on.
+        /// Gross-error test (Tool.DetectGross) on the changes from one value to the next; a jump
+        /// flags the bar it lands on.
         /// </summary>
         public List<int> Detect(List<double> data)
         {
             List<double> diff = new List<double>();
             for (int i = 1; i < data.Count; i++)
                 diff.Add(data[i] - data[i - 1]);
-            return Outliers(diff, 1);
+            return Tool.DetectGross(diff).ConvertAll(delegate(int i) { return i + 1; });
         }
 
         /// <summary>
@@ -98,7 +98,8 @@ namespace Basics
         }
 
         /// <summary>
-        /// Three-sigma test on the distance from the moving average over window values.
+        /// Gross-error test (Tool.DetectGross) on the distance from the moving average over window
+        /// values.
         /// </summary>
         public List<int> Detect4(List<double> data)
         {
@@ -106,7 +107,7 @@ namespace Basics
             List<double> res = new List<double>();
             for (int i = 0; i < data.Count; i++)
                 res.Add(data[i] - avg[i]);
-            return Outliers(res, 0);
+            return Tool.DetectGross(res);
         }
 
         /// <summary>
@@ -125,21 +126,6 @@ namespace Basics
                 bool peak = (i == 0 || data[i] >= data[i - 1]) && (i == data.Count - 1 || data[i] >= data[i + 1]);
                 if (peak && res[i] > 2 * std && std > 0)
                     result.Add(i);
-            }
-            return result;
-        }
-
-        private List<int> Outliers(List<double> values, int offset)
-        {
-            List<int> result = new List<int>();
-            if (values.Count == 0)
-                return result;
-            double e = Tool.CalE(values);
-            double std = Math.Sqrt(Tool.CalD(values));
-            for (int i = 0; i < values.Count; i++)
-            {
-                if (std > 0 && Math.Abs(values[i] - e) > 3 * std)
-                    result.Add(i + offset);
             }
             return result;
         }

@@ -1,8 +1,8 @@
 //HotKey.cs
 
 using System;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using myStockLib;
 
 namespace Basics
 {
@@ -12,13 +12,10 @@ namespace Basics
 	public delegate void HotkeyEventHandler (int HotKeyID); 
 
 	/// <summary>
-	/// 注册全局热键，收到 WM_HOTKEY 时发出 OnHotkey。没有 user32 的系统（Mono）上注册失败，返回 0。
+	/// 注册全局热键（经 myStockLib.HotKeyHelper），收到 WM_HOTKEY 时发出 OnHotkey。没有 user32 的系统（Mono）上注册失败，返回 0。
 	/// </summary>
 	public class Hotkey : IMessageFilter
 	{
-		[DllImport("user32.dll")]
-		private static extern bool RegisterHotKey(IntPtr hWnd, int id, KeyFlags fsModifiers, Keys vk);
-
 		private const int WM_HOTKEY = 0x312;
 		private static int lastId = 0;
 		private IntPtr hWnd;
@@ -47,18 +44,20 @@ namespace Basics
 			int id = ++lastId;
 			try
 			{
-				if (RegisterHotKey(hWnd, id, keyflags, Key)) return id;
+				HotKeyHelper.Register(hWnd, (HotKeyModifiers)keyflags, Key, delegate { if (OnHotkey != null) OnHotkey(id); });
+				return id;
 			}
-			catch (DllNotFoundException) { }
-			catch (EntryPointNotFoundException) { }
-			return 0;
+			catch (Exception)
+			{
+				return 0;
+			}
 		}
 
 		public bool PreFilterMessage(ref Message m)
 		{
-			if (m.Msg == WM_HOTKEY && OnHotkey != null)
+			if (m.Msg == WM_HOTKEY)
 			{
-				OnHotkey((int)m.WParam);
+				HotKeyHelper.ProcessHotKey(m);
 			}
 			return false;
 		}

@@ -392,11 +392,9 @@ namespace myStockLib
                     // The stride is the size of the data record, so each head record must take up
                     // exactly one record slot in the buffer.
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    // The same address is read both as a file head and as a data record. A head
-                    // tag of 0xFFFFFFFF marks the start of a new stock, and every record until the
-                    // next head belongs to that stock.
-                    // Only a head is read as one: a data record's bytes need not decode as label text.
-                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
+                    // A head tag of 0xFFFFFFFF marks the start of a new stock, and every record
+                    // until the next head belongs to that stock.
+                    ReceiveFileHead filehead = ReadFileHead(pData);
                     ReceivePowerFilePack xdr = (ReceivePowerFilePack)Marshal.PtrToStructure(pData, typeof(ReceivePowerFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -443,6 +441,17 @@ namespace myStockLib
             }
         }
 
+        /// <summary>
+        /// Reads the record at pData as a file head only when it starts with the head tag: a data
+        /// record's bytes need not decode as label text. Any other record gives an empty head.
+        /// </summary>
+        private static ReceiveFileHead ReadFileHead(IntPtr pData)
+        {
+            if ((uint)Marshal.ReadInt32(pData) != EKE_HEAD_TAG)
+                return new ReceiveFileHead();
+            return (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead));
+        }
+
         private void SetPowerDataFilePack(ref ReceivePowerFilePack e, XdrData m)
         {
             m.Time = e.m_time;
@@ -463,8 +472,7 @@ namespace myStockLib
                 for (int i = 0; i < recvData.m_nPacketNum; i++)
                 {
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    // Only a head is read as one: a data record's bytes need not decode as label text.
-                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
+                    ReceiveFileHead filehead = ReadFileHead(pData);
                     ReceiveMinuteFilePack kdata = (ReceiveMinuteFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveMinuteFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -555,8 +563,7 @@ namespace myStockLib
                     // with sequential packing and padding at the end. The head record has to fit
                     // inside that same slot.
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    // Only a head is read as one: a data record's bytes need not decode as label text.
-                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
+                    ReceiveFileHead filehead = ReadFileHead(pData);
                     ReceiveHistoryFilePack kdata = (ReceiveHistoryFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveHistoryFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)
@@ -629,8 +636,7 @@ namespace myStockLib
                 for (int i = 0; i < recvData.m_nPacketNum; i++)
                 {
                     IntPtr pData = new IntPtr((int)recvData.m_pData + i * elementSize);
-                    // Only a head is read as one: a data record's bytes need not decode as label text.
-                    ReceiveFileHead filehead = (uint)Marshal.ReadInt32(pData) == EKE_HEAD_TAG ? (ReceiveFileHead)Marshal.PtrToStructure(pData, typeof(ReceiveFileHead)) : new ReceiveFileHead();
+                    ReceiveFileHead filehead = ReadFileHead(pData);
                     ReceiveMinuteFilePack kdata = (ReceiveMinuteFilePack)Marshal.PtrToStructure(pData, typeof(ReceiveMinuteFilePack));
 
                     if (filehead.m_dwHeadTag == EKE_HEAD_TAG)

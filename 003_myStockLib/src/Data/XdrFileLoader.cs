@@ -5,7 +5,8 @@ using System.Runtime.InteropServices;
 namespace myStockLib.Data
 {
     /// <summary>
-    /// Reads the stock's ex-rights file, a run of XdrFilePack records, oldest first.
+    /// Reads the stock's ex-rights file, a run of XdrFilePack records, oldest first (as
+    /// XdrFileSaver keeps it).
     /// </summary>
     public class XdrFileLoader
     {
@@ -23,7 +24,6 @@ namespace myStockLib.Data
                 XdrFilePack pack = (XdrFilePack)StructHelper.FromBytes(bytes, pos, typeof(XdrFilePack));
                 list.Add(XdrFilePack.ToInternal(ref pack));
             }
-            list.Sort(delegate(XdrData a, XdrData b) { return a.Time.CompareTo(b.Time); });
             return list;
         }
     }
