@@ -58,7 +58,7 @@ namespace Basics
 
             dataPOI.Clear();
             int i = stock.dataClose.Count - 1;
-            int istart = i - 51;
+            int istart = i - 50;
 
             TrendLine up = stock.findUPLine(istart, i - 1);
             // endvalue 0 means no line was found, as DrawTrendLine reads it.

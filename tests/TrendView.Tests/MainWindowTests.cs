@@ -54,16 +54,6 @@ namespace TrendView.Tests
             return form;
         }
 
-
-        static IEnumerable<T> All<T>(Control parent) where T : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T) yield return (T)c;
-                foreach (T t in All<T>(c)) yield return t;
-            }
-        }
-
         [Fact]
         public void LayoutSavedOnClosingComesBackAtTheNextStart()
         {
