@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -327,22 +328,16 @@ namespace TrendView.Tests
         [Fact]
         public void MalformedUpdateReplyLeavesTheProgramRunning()
         {
-            HttpListener server = new HttpListener();
-            server.Prefixes.Add("http://127.0.0.1:48613/");
-            server.Start();
-            server.BeginGetContext(r =>
-            {
-                HttpListenerContext c = server.EndGetContext(r);
-                byte[] reply = Encoding.ASCII.GetBytes("abc");
-                c.Response.OutputStream.Write(reply, 0, reply.Length);
-                c.Response.Close();
-            }, null);
+            // The reply comes from a file on this machine; the program keeps its address.
+            string reply = Path.Combine(folder, "update.php");
+            File.WriteAllText(reply, "abc");
             WebQuery query = Field<WebQuery>("webQuery");
-            query.url = "http://127.0.0.1:48613/down/update.php";
+            query.url = new Uri(reply).AbsoluteUri;
+            List<string> seen = new List<string>();
+            query.OnFinished += delegate { seen.Add(query.data); };
             query.OnFinished += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "OnUpdateDownloaded");
             query.Start(null);
-            server.Stop();
-            Assert.Equal("", query.data);
+            Assert.Equal(new[] { "abc", "" }, seen);
         }
 
         [Fact]
