@@ -408,6 +408,7 @@ namespace TrendView
                     StreamReader SR = new StreamReader(objStream, System.Text.Encoding.Default);
 
                     strResult = SR.ReadToEnd();
+                    theResponse.Close();
                     break;
                 }
                 catch (WebException)
@@ -425,8 +426,7 @@ namespace TrendView
             }
 
             String CurrentPath = Application.ExecutablePath;
-            // Saves next to the executable. The OnlineData folder must already exist, or
-            // StreamWriter throws.
+            // Saves next to the executable, in the OnlineData folder that ships there.
             CurrentPath = CurrentPath.Substring(0, CurrentPath.LastIndexOf("\\") + 1);
             String SavePathFile = CurrentPath + "OnlineData\\" + FileName + ".txt";
             StreamWriter SW = new StreamWriter(SavePathFile, false, System.Text.Encoding.UTF8);
@@ -469,6 +469,7 @@ namespace TrendView
                     StreamReader SR = new StreamReader(objStream, System.Text.Encoding.Default);
 
                     strResult = SR.ReadToEnd();
+                    theResponse.Close();
                     break;
                 }
                 catch (WebException)

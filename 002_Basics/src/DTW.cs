@@ -80,8 +80,9 @@ namespace Basics
         private void normalizar(double[] temp)
         {
             // Centres the reference on its middle element, index Length/2 (for four values, index
-            // 2). For example, [10,12,11] becomes [-2,0,-1]. The caller's array is changed in
-            // place and stored, not copied.
+            // 2). For example, [10,12,11] becomes [-2,0,-1]. A copy is centred and stored; the
+            // caller's array is left unchanged.
+            temp = (double[])temp.Clone();
             double mit = temp[temp.Length / 2];
             for (int i = 0; i < temp.Length; i++) temp[i] = temp[i] - mit;
             this.temp = temp;

@@ -151,10 +151,9 @@ public class StringHelper
 		// A character that gb2312 encodes as fewer than two bytes has no area/position pair and is
 		// marked '*'.
 		if (array.Length < 2) return '*';
-		// The two decimal numbers are joined as text, not added. Area 36 and position 67 give
-		// 3667.
-		int i = Convert.ToInt32(string.Format("{0}", Convert.ToInt16(array[0]) - 160)
-			+ string.Format("{0}", Convert.ToInt16(array[1]) - 160));
+		// The code is area * 100 + position. Area 36 and position 67 give 3667, area 54 and
+		// position 4 give 5404.
+		int i = (Convert.ToInt16(array[0]) - 160) * 100 + (Convert.ToInt16(array[1]) - 160);
 		//按照声母表顺序对应汉字rangtable是定义的一个按照拼音声母顺序排列汉字范围表,如1601～1636之间的汉字拼音全部都是以A打头的.
 		if (i >= 1601 && i < 1637) return 'A';//1601-1636     36
 		// The ranges are contiguous and ascending. No range returns 'I', 'U' or 'V'.

@@ -244,6 +244,17 @@ namespace TrendView.Tests
                 Assert.Equal(closes.Skip(170), w.Get<Basics.ctlChart>("chartTertiary").fnd.dataClose);
                 Assert.Equal(closes.Skip(idx).Take(30), w.Get<Basics.ctlChart>("chartSecondary").fnd.dataClose);
                 Assert.False(w.Form.IsRecognizing);
+
+                // With two spikes, the default (Euclidean) picks the window that Pearson picks.
+                closes = Wave(300);
+                closes[120] += 6;
+                closes[250] -= 6;
+                w.Load(closes);
+                w.Click("buttonClearLog");
+                idx = Document.stock.PatternIdx;
+                w.Get<RadioButton>("distanceMode3Radio").Checked = true;
+                w.Click("buttonClearLog");
+                Assert.Equal(Document.stock.PatternIdx, idx);
             }
         }
 
@@ -324,35 +335,45 @@ namespace TrendView.Tests
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
-            string request = null;
+            List<string> requests = new List<string>();
             Thread serve = new Thread(() =>
             {
-                using (TcpClient c = server.AcceptTcpClient())
-                {
-                    NetworkStream ns = c.GetStream();
-                    StreamReader r = new StreamReader(ns);
-                    request = r.ReadLine();
-                    while (!string.IsNullOrEmpty(r.ReadLine())) { }
-                    byte[] body = Encoding.ASCII.GetBytes("<table>quotes</table>");
-                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-                    ns.Write(head, 0, head.Length);
-                    ns.Write(body, 0, body.Length);
-                }
+                for (int n = 0; n < 3; n++)
+                    using (TcpClient c = server.AcceptTcpClient())
+                    {
+                        NetworkStream ns = c.GetStream();
+                        StreamReader r = new StreamReader(ns);
+                        requests.Add(r.ReadLine());
+                        while (!string.IsNullOrEmpty(r.ReadLine())) { }
+                        byte[] body = Encoding.ASCII.GetBytes("<table>quotes " + n + "</table>");
+                        byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+                        ns.Write(head, 0, head.Length);
+                        ns.Write(body, 0, body.Length);
+                    }
             });
             serve.Start();
             IWebProxy oldProxy = WebRequest.DefaultWebProxy;
             // The program keeps its host name; the request reaches this machine through a proxy.
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OnlineData");
             try
             {
-                using (Window w = new Window(dir => Directory.CreateDirectory(Path.Combine(dir, "OnlineData"))))
+                // Run from the program's folder, where the build ships OnlineData.
+                using (Window w = new Window(dir => Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory))
                 {
-                    w.Get<TextBox>("stockCodeTextBox").Text = "2330";
-                    w.Click("buttonBrowse");
+                    // Three in a row: each response is closed, so the connection limit never blocks.
+                    string[] saved = new string[3];
+                    for (int n = 0; n < 3; n++)
+                    {
+                        w.Get<TextBox>("stockCodeTextBox").Text = "233" + n;
+                        w.Click(n == 2 ? "buttonAddRecipient" : "buttonBrowse");
+                        saved[n] = Path.Combine(shipped, "233" + n + (n == 2 ? ".rose" : ".txt"));
+                        Assert.Equal("<table>quotes " + n + "</table>", File.ReadAllText(saved[n]));
+                    }
                     serve.Join(5000);
-                    Assert.Equal("GET http://stock.wearn.com/asp/CBkxCvS.asp?stock=2330&from=current&type=D&range=1D HTTP/1.1", request);
-                    string saved = new[] { Path.Combine(w.Dir, "OnlineData", "2330.txt"), Path.Combine(w.Dir, "OnlineData\\2330.txt") }.First(File.Exists);
-                    Assert.Equal("<table>quotes</table>", File.ReadAllText(saved));
+                    Assert.Equal("GET http://stock.wearn.com/asp/CBkxCvS.asp?stock=2330&from=current&type=D&range=1D HTTP/1.1", requests[0]);
+                    Assert.StartsWith("GET http://stock.wearn.com/asp/CBkxCvS.asp?stock=2332&from=current&type=R&range=1Y ", requests[2]);
+                    foreach (string f in saved) File.Delete(f);
                 }
             }
             finally

@@ -107,6 +107,15 @@ namespace TrendView.Tests
             Call("OnKeyPressSearch", form, new KeyPressEventArgs('6'));
             Assert.Equal("600000", Master.fnd.ID);
             Assert.Equal(250, Master.fnd.dataClose.Count);
+
+            // Pinyin initials: 证 is area 54, position 4 (5404), so SZZS finds 上证指数.
+            myStockLib.Stock index = TestData.Stock(StockMarket.SH, "000001", "上证指数");
+            new KFileSaver().Save(index, KType.Day, TestData.Bars(new DateTime(2010, 1, 4), 120));
+            StockContainer.Instance.Add(index.CodeKey, index);
+            Action<Form> pick = OnModal;
+            OnModal = f => { ((frmKey)f).InitChars = "SZZS"; pick(f); f.Close(); };
+            Call("OnKeyPressSearch", form, new KeyPressEventArgs('S'));
+            Assert.Equal("000001", Master.fnd.ID);
         }
 
         [Fact]
