@@ -23,6 +23,7 @@
  *     buy price 1-5, buy volume 1-5, sell price 1-5, sell volume 1-5]       real-time quote
  *   D MARKET CODE DATE OPEN HIGH LOW CLOSE VOLUME AMOUNT                    day bar
  *   M MARKET CODE DATE PRICE VOLUME AMOUNT                                  minute trade
+ *   T MARKET CODE DATE PRICE VOLUME AMOUNT                                  tick trade (RCV_FENBIDATA)
  *   X MARKET CODE DATE GIVE PEI PEIPRICE PROFIT                             ex-rights record
  *   B MARKET CODE TEXT...                   one line of the stock's base (F10) text
  *   P MILLISECONDS                          pause the feed
@@ -45,6 +46,7 @@
 
 #define RCV_REPORT 0x3F001234
 #define RCV_FILEDATA 0x3F001235
+#define RCV_FENBIDATA 0x3F001301
 #define FILE_HISTORY_EX 2
 #define FILE_MINUTE_EX 4
 #define FILE_POWER_EX 6
@@ -170,7 +172,7 @@ static int send_block(Feed *f, int family, ReceiveData *rd)
 
 /* One packet under construction. */
 typedef struct {
-    char kind;                      /* 'Q', 'D', 'M', 'X', 'B' or 0 */
+    char kind;                      /* 'Q', 'D', 'M', 'T', 'X', 'B' or 0 */
     char market[8], code[10];
     int count;
     size_t used, cap;
@@ -206,6 +208,7 @@ static int flush(Feed *f, Packet *p)
         case 'Q': family = RCV_REPORT; break;
         case 'D': rd->wDataType = FILE_HISTORY_EX; break;
         case 'M': rd->wDataType = FILE_MINUTE_EX; break;
+        case 'T': family = RCV_FENBIDATA; break;
         case 'X': rd->wDataType = FILE_POWER_EX; break;
         case 'B':
             rd->wDataType = FILE_BASE_EX;
@@ -300,7 +303,7 @@ static void feed_file(Feed *f)
             h.time = parse_time(date);
             head(&p, market, code, sizeof(h));
             put(&p, &h, sizeof(h));
-        } else if (kind == 'M') {
+        } else if (kind == 'M' || kind == 'T') {
             MinutePack m;
             if (sscanf(line, " %*c %*s %*s %15s %f %f %f", date, &m.price, &m.volume, &m.amount) < 4)
                 continue;

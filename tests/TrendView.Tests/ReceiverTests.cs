@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -104,7 +105,8 @@ namespace TrendView.Tests
             File.WriteAllText(quotes, "# test feed\n" +
                 "Q SH 000001 SZZS 20110601 2700 2705 2740 2698 2730.5 1e8 1e11\n" +
                 "Q SZ - none 20110601 1 1 1 1 1 1 1\n" +
-                "D SH 000001 20110531 2690 2710 2680 2700 9e7 9e10\n");
+                "D SH 000001 20110531 2690 2710 2680 2700 9e7 9e10\n" +
+                "T SH 000001 201106011430 2729.5 300 818850\n");
             Environment.SetEnvironmentVariable("ONSTOCK_QUOTES", quotes);
             List<bool> status = new List<bool>();
             ReceiverStatusEventHandler onStatus = (s, e) => status.Add(e.IsWorking);
@@ -121,6 +123,11 @@ namespace TrendView.Tests
                 Assert.Equal(new[] { "SH000001" }, StockContainer.Instance.Keys);
                 Assert.Equal(2730.5f, StockContainer.Instance["SH000001"].New);
                 Assert.Equal(2700f, StockData.Instance.LoadKData(index, KType.Day)[0].Close);
+                while (StockData.Instance.LoadKData(index, KType.Tick).Count == 0 && wait.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                KData tick = StockData.Instance.LoadKData(index, KType.Tick).Single();
+                Assert.Equal(new[] { 2729.5f, 300f, 818850f }, new[] { tick.Close, tick.Volume, tick.Amount });
+                Assert.True(File.Exists(Path.Combine(root, "data", "sh", "tick", "000001.tick")));
                 Assert.True(StockReceiver.Instance.StopWorking());
                 Assert.Equal(new[] { true, false }, status);
             }
