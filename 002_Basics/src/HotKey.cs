@@ -12,7 +12,8 @@ namespace Basics
 	public delegate void HotkeyEventHandler (int HotKeyID); 
 
 	/// <summary>
-	/// 注册全局热键（经 myStockLib.HotKeyHelper），收到 WM_HOTKEY 时发出 OnHotkey。没有 user32 的系统（Mono）上注册失败，返回 0。
+	/// Registers global hot keys through myStockLib.HotKeyHelper and raises OnHotkey when the
+	/// window's WM_HOTKEY arrives.
 	/// </summary>
 	public class Hotkey : IMessageFilter
 	{
@@ -37,7 +38,7 @@ namespace Basics
 		}
 
 		/// <summary>
-		/// 返回热键 id，注册失败返回 0。
+		/// Returns the hot key id, or 0 when the key can't be registered.
 		/// </summary>
 		public int RegisterHotkey(Keys Key, KeyFlags keyflags)
 		{

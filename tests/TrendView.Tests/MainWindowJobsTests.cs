@@ -325,13 +325,22 @@ namespace TrendView.Tests
         }
 
         [Fact]
-        public void HotkeysFailToRegisterButCtrlF1StillHidesAndRestores()
+        public void RegisteredHotkeysReachOnHotkey()
         {
-            Assert.Equal(0, Field<int>("hotkeyMainId"));
-            form.OnHotkey(Field<int>("hotkeyMainId"));
-            Assert.False(form.Visible);
-            form.OnHotkey(Field<int>("hotkeyMainId"));
-            Assert.True(form.Visible);
+            // Keys pressed on the display: F4 shows and hides the scanner, Ctrl+F1 hides the main
+            // window and shows it again.
+            Func<string, Func<bool>, bool> press = (key, done) =>
+            {
+                Process.Start("xdotool", "key " + key).WaitForExit();
+                Stopwatch wait = Stopwatch.StartNew();
+                while (!done() && wait.ElapsedMilliseconds < 5000)
+                    TestData.Pump(20);
+                return done();
+            };
+            Assert.True(press("F4", () => frmScanner.Instance.Visible));
+            Assert.True(press("F4", () => !frmScanner.Instance.Visible));
+            Assert.True(press("ctrl+F1", () => !form.Visible));
+            Assert.True(press("ctrl+F1", () => form.Visible));
         }
 
         [Fact]
