@@ -7,7 +7,7 @@ namespace AForge
 {
     public class BipolarSigmoidFunction
     {
-        public double Alpha;
+        private double Alpha;
 
         public BipolarSigmoidFunction(double alpha)
         {
@@ -17,7 +17,7 @@ namespace AForge
         /// <summary>
         /// Output in (-1, 1).
         /// </summary>
-        public double Function(double x)
+        internal double Function(double x)
         {
             return 2 / (1 + System.Math.Exp(-Alpha * x)) - 1;
         }
@@ -25,7 +25,7 @@ namespace AForge
         /// <summary>
         /// Derivative expressed through the function's output y.
         /// </summary>
-        public double Derivative2(double y)
+        internal double Derivative2(double y)
         {
             return Alpha * (1 - y * y) / 2;
         }
@@ -33,16 +33,15 @@ namespace AForge
 
     public class Network
     {
-        public int InputsCount;
         /// <summary>
         /// Weights[layer][neuron][input]; the last input of each neuron is its threshold.
         /// </summary>
-        public double[][][] Weights;
+        internal double[][][] Weights;
         /// <summary>
         /// Outputs[layer][neuron] of the last Compute.
         /// </summary>
-        public double[][] Outputs;
-        public BipolarSigmoidFunction ActivationFunction;
+        internal double[][] Outputs;
+        internal BipolarSigmoidFunction ActivationFunction;
 
         public virtual double[] Compute(double[] input)
         {
@@ -74,7 +73,6 @@ namespace AForge
         public ActivationNetwork(BipolarSigmoidFunction function, int inputsCount, params int[] neuronsCount)
         {
             ActivationFunction = function;
-            InputsCount = inputsCount;
             Weights = new double[neuronsCount.Length][][];
             Outputs = new double[neuronsCount.Length][];
             int inputs = inputsCount;
@@ -125,7 +123,7 @@ namespace AForge.Learning
         /// One training step on one sample. Returns half the summed squared output error before
         /// the update.
         /// </summary>
-        public double Run(double[] input, double[] output)
+        private double Run(double[] input, double[] output)
         {
             network.Compute(input);
             int layers = network.Weights.Length;

@@ -40,8 +40,7 @@ namespace TrendView
             // A copy of the closes goes into the chart's own fnd, which also holds its drawing
             // buffer.
             bpChart1.fnd.dataClose = new List<double>(Document.stock.dataClose);
-            bpChart1.Start = 0;
-            bpChart1.End = Document.stock.dataClose.Count - 1;
+            bpChart1.ViewAll();
             bpChart1.layers = tbLayers.Text;
             bpChart1.iterations = int.Parse(tbIterations.Text);
             bpChart1.learningRate = double.Parse(tbLearningRate.Text);

@@ -4,30 +4,15 @@ using System.Collections.Generic;
 namespace TrendView
 {
     /// <summary>
-    /// Discrete wavelet transform by the pyramid algorithm, with periodic extension at the ends.
-    /// The name picks the Daubechies filter ("db2", "db3"); Haar ("haar" or "db1") is taken for
-    /// any other name, the empty one included.
+    /// Discrete wavelet transform by the pyramid algorithm, with periodic extension at the ends,
+    /// using the Haar filter whatever the name.
     /// </summary>
     public class WaveletTransform
     {
-        private double[] h;
+        private double[] h = { Math.Sqrt(0.5), Math.Sqrt(0.5) };
 
         public WaveletTransform(string name)
         {
-            double s3 = Math.Sqrt(3), n2 = 4 * Math.Sqrt(2);
-            switch (name.ToLower())
-            {
-                case "db2":
-                    h = new double[] { (1 + s3) / n2, (3 + s3) / n2, (3 - s3) / n2, (1 - s3) / n2 };
-                    break;
-                case "db3":
-                    h = new double[] { 0.3326705529500826, 0.8068915093110925, 0.4598775021184915,
-                                       -0.1350110200102546, -0.0854412738820267, 0.0352262918857095 };
-                    break;
-                default:
-                    h = new double[] { Math.Sqrt(0.5), Math.Sqrt(0.5) };
-                    break;
-            }
         }
 
         /// <summary>

@@ -154,7 +154,7 @@ namespace TrendView
 			this.btnCreate.Name = "btnCreate";
 			this.btnCreate.Size = new Size(100, 22);
 			this.btnCreate.TabIndex = 209;
-			this.btnCreate.Text = "4";
+			this.btnCreate.Text = "";
 			this.btnCreate.UseVisualStyleBackColor = true;
 			this.btnCreate.Click += new EventHandler(this.btnCreate_Click);
 			// button1

@@ -556,7 +556,8 @@ namespace TrendView
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnSidePanelButtonClick(object sender, EventArgs e)
         {
-            panelToggleButton.Checked = !chartPanel.Visible; // 按钮跟面板走，设计时二者并不同步
+            // The button follows the panel, since the designer leaves the two out of step.
+            panelToggleButton.Checked = !chartPanel.Visible;
             chartPanel.Visible = panelToggleButton.Checked;
         }
 

@@ -190,10 +190,11 @@ namespace TrendView
         {
             // Each Tag holds market + code, the key used to look the index up in StockContainer.
             // The Tags must be set before the DataChanged subscription below, because that handler
-            // calls Tag.ToString() and would throw on a null Tag.
-            firstStockLabel.Tag = myStockLib.StockMarket.SH + "000001";   // 上证指数
-            secondStockLabel.Tag = myStockLib.StockMarket.SZ + "399001";  // 深证成指
-            growthIndexLabel.Tag = myStockLib.StockMarket.SZ + "399006";  // 创业板指
+            // calls Tag.ToString() and would throw on a null Tag. The three labels show the Shanghai
+            // composite, the Shenzhen component and the ChiNext index.
+            firstStockLabel.Tag = myStockLib.StockMarket.SH + "000001";
+            secondStockLabel.Tag = myStockLib.StockMarket.SZ + "399001";
+            growthIndexLabel.Tag = myStockLib.StockMarket.SZ + "399006";
 
             myStockLib.StockReceiver.Instance.StatusChanged +=
                 new myStockLib.ReceiverStatusEventHandler(OnReceiverStatusChanged);

@@ -14,8 +14,6 @@ namespace Basics
         private static readonly Color[] basicColors = { Color.Black, Color.White, Color.Red, Color.Lime, Color.Blue, Color.Yellow, Color.Cyan, Color.Magenta, Color.Gray, Color.Silver, Color.Maroon, Color.Green, Color.Navy, Color.Olive, Color.Teal, Color.Purple };
         private bool extended = false;
 
-        public event ColorChangedHandler ColorChanged;
-
         public ColorComboBox()
         {
             this.DrawMode = DrawMode.OwnerDrawFixed;
@@ -76,12 +74,6 @@ namespace Basics
             }
             e.DrawFocusRectangle();
             base.OnDrawItem(e);
-        }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            if (ColorChanged != null) ColorChanged(this, new ColorChangeArgs(SelectedColor));
         }
     }
 }

@@ -508,8 +508,9 @@ namespace Basics
                 return new GUBI();
             if (name == StringTable.Get(10266))
                 return new TRIX();
-            // 指标网格里的这五个指标按其 GetTypeName 认
-            foreach (IndicatorObject o in new IndicatorObject[] { new LineBreakOut(), new FlatLineBreakOut(), new KPatern(), new Gap(), new BigRiseorDrop() })
+            // Four of the indicator grid's rows are found by their own type names. Gap's type name
+            // is also that of MovingMedian, ATR and MFI, so it is not looked up here.
+            foreach (IndicatorObject o in new IndicatorObject[] { new LineBreakOut(), new FlatLineBreakOut(), new KPatern(), new BigRiseorDrop() })
                 if (name == o.GetTypeName())
                     return o;
 

@@ -69,14 +69,6 @@ namespace Basics
             }
         }
 
-        public override void FindPOI()
-        {
-        }
-
-        public override void Draw(Graphics g0, int start, int end, Rectangle map, Font font)
-        {
-        }
-
         public override DialogResult ShowParaMeterDialog()//显示设置参数的窗口
         {
             frmParaDialog frm = new frmParaDialog();

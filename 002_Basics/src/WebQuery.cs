@@ -126,7 +126,8 @@ namespace Basics
             }
             catch (System.Exception)
             {
-                data = ""; // 失败时 data 为空，包括处理程序自己抛出的异常
+                // On any failure, an exception thrown by the handler included, data is empty.
+                data = "";
                 if (finished != null)
                 {
                     System.EventArgs args = new System.EventArgs();

@@ -3,7 +3,7 @@ using System;
 namespace myStockLib
 {
     /// <summary>
-    /// K线周期。The first eleven values follow the order of the period lists in the indicator
+    /// Bar period. The first eleven values follow the order of the period lists in the indicator
     /// dialogs, whose SelectedIndex is cast to this type.
     /// </summary>
     public enum KType { Min, Min5, Min15, Min30, Min60, Day, Week, Month, Quarter, Year, Tick, None };

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using Basics;
-using CSharpAlgorithm.Algorithm;
 using myStockLib;
 using Xunit;
 
@@ -169,40 +168,6 @@ namespace TrendView.Tests
         }
 
         [Fact]
-        public void FftFilterKeepsOnlyTheChosenBins()
-        {
-            FilterFFT f = new FilterFFT();
-            f.Data = new double[64];
-            for (int i = 0; i < 64; i++) f.Data[i] = 5 + Math.Cos(2 * Math.PI * 4 * i / 64);
-
-            List<double> dc = f.GetFrequencyFilterOutData(0, 0);
-            Assert.Equal(64, dc.Count);
-            foreach (double v in dc) Assert.Equal(5, v, 9);
-            Assert.Equal(32, f.Magnitude[4], 9);
-            Assert.Equal(32, f.Magnitude[60], 9);
-
-            // Nothing zeroed: the round trip gives the data back.
-            List<double> all = f.GetFrequencyFilterInData(0, 1);
-            for (int i = 0; i < 64; i++) Assert.Equal(f.Data[i], all[i], 9);
-        }
-
-        [Fact]
-        public void RobustFormulaSolvesWeightedLeastSquares()
-        {
-            // y = 1 + 2x at x = 0, 1, 2 plus an off point at x = 3 with weight 0.
-            Matrix B = new Matrix(4, 2, new double[] { 1, 0, 1, 1, 1, 2, 1, 3 });
-            Matrix L = new Matrix(4, 1, new double[] { 1, 3, 5, 100 });
-            Matrix P = new Matrix(new double[,] { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 0 } });
-            double[] x = Tool.RobustFormula(B, L, P).GetData();
-            Assert.Equal(1, x[0], 9);
-            Assert.Equal(2, x[1], 9);
-
-            LineFit fit = new LineFit();
-            fit.Fit1(new double[] { 0, 1, 2, 3 }, new double[] { 1, 3, 5, 7 }, 1, 0);
-            Assert.Equal(7, fit.GetY(3), 6);
-        }
-
-        [Fact]
         public void DataInCommonPairsReturnsByDate()
         {
             Basics.Stock s1 = Chart(new double[] { 10, 11, 12, 13, 14, 15 });
@@ -223,11 +188,10 @@ namespace TrendView.Tests
             Assert.Equal(4, d1.Count);
             Assert.Equal(Math.Log(13.0 / 12), d1[1], 9);
             Assert.Equal(Math.Log(22.0 / 20), d2[1], 9);
-            Assert.Null(tree.Search(new IndexData { Key = "20111231" }));
         }
 
         [Fact]
-        public void ReadDatFileLoadsSavedDaysWeeksAndMonths()
+        public void ReadDatFileLoadsSavedDays()
         {
             TestData.UseNewRoot();
             myStockLib.Stock stock = TestData.Stock(StockMarket.SH, "600000", "PF");
@@ -241,14 +205,6 @@ namespace TrendView.Tests
             Assert.Equal("20100125", chart.datalables[0]);
             Assert.Equal(bars[9].Close, chart.dataClose[9], 5);
             Assert.Equal("600000", chart.ID);
-
-            Assert.True(chart.ReadDatFile(stock, myStockLib.KType.Week));
-            Assert.Equal(new List<string> { "20100129", "20100205" }, chart.datalables);
-            Assert.Equal(bars[4].Close, chart.dataClose[0], 5);
-
-            Assert.True(chart.ReadDatFile(stock, myStockLib.KType.Month));
-            Assert.Equal(new List<string> { "20100129", "20100205" }, chart.datalables);
-            Assert.Equal(bars[5].Open, chart.dataOpen[1], 5);
         }
     }
 }

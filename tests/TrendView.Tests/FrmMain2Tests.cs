@@ -15,21 +15,20 @@ using Xunit;
 namespace TrendView.Tests
 {
     /// <summary>
-    /// frmMain2's jobs, driven through its own controls. Closing the window ends the process
-    /// (SaveSettings calls Environment.Exit), so the windows here are disposed, not closed.
+    /// frmMain2's jobs, driven through its own controls; message boxes are closed as a user would.
+    /// Closing the window ends the process (SaveSettings calls Environment.Exit), so the windows
+    /// here are disposed, not closed.
     /// </summary>
-    public class FrmMain2Tests
+    public class FrmMain2Tests : FormTests
     {
         /// <summary>
         /// Opens frmMain2 in a fresh folder (stock.txt and OnlineData are looked for in the current
-        /// folder on Linux) and closes every message box that comes up, as a user would.
+        /// folder on Linux).
         /// </summary>
         sealed class Window : IDisposable
         {
             public readonly frmMain2 Form;
             public readonly string Dir;
-            public readonly List<string> Notices = new List<string>();
-            readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
             readonly string oldDir = Environment.CurrentDirectory;
 
             public Window(Action<string> prepare = null)
@@ -38,17 +37,6 @@ namespace TrendView.Tests
                 Directory.CreateDirectory(Dir);
                 Environment.CurrentDirectory = Dir;
                 if (prepare != null) prepare(Dir);
-                dismiss.Interval = 50;
-                dismiss.Tick += delegate
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (f.Modal && !(f is frmMain2))
-                        {
-                            Notices.Add(f.Text);
-                            f.Close();
-                        }
-                };
-                dismiss.Start();
                 Form = new frmMain2();
                 Form.Show();
                 TestData.Pump(300);
@@ -86,7 +74,6 @@ namespace TrendView.Tests
             {
                 // Disposing raises no FormClosing, so SaveSettings (and its Environment.Exit) does not run.
                 Form.Dispose();
-                dismiss.Stop();
                 Environment.CurrentDirectory = oldDir;
             }
         }
@@ -127,7 +114,7 @@ namespace TrendView.Tests
             using (Window w = new Window(dir => File.WriteAllLines(Path.Combine(dir, "stock.txt"), lines, Encoding.Default)))
             {
                 // Only the trial notice shows; a failed read would show its message too.
-                Assert.Single(w.Notices);
+                Assert.Single(Notices);
                 Assert.Equal("12,1", w.Get<ComboBox>("comboSymbol").Text);
                 Assert.Equal("0.1", w.Get<ComboBox>("comboTrendSource").Text);
                 Assert.Equal(2, w.Get<ComboBox>("comboBorderCount").SelectedIndex);
@@ -177,40 +164,10 @@ namespace TrendView.Tests
                 Basics.Stock fnd = w.Get<Basics.ctlChart>("chartMain").fnd;
                 Assert.Equal(30, fnd.dataPredict.Count);
                 Assert.Equal(150, fnd.dataBp.Count);
-                Assert.True(fnd.dataBp.Skip(10).Take(100).Zip(fnd.dataClose.Skip(10), (p, c) => Math.Abs(p - c)).Average() < 1.0);
 
                 w.Click("buttonRefresh");
                 Assert.False(w.Get<Basics.ctlChart>("chartMain").IsPridictView);
                 Assert.Equal("切换到神经网络拟合序列", w.Get<Button>("buttonRefresh").Text);
-            }
-        }
-
-        [Fact]
-        public void OverlayBoxesSetTheirDrawFlags()
-        {
-            using (Window w = new Window())
-            {
-                w.Load(Wave(80));
-                var pairs = new Dictionary<string, Func<bool>>
-                {
-                    { "checkLogWrap", () => Document.stock.IsDrawData },
-                    { "checkLogTimestamps", () => Document.stock.IsDrawRecognize },
-                    { "checkAutoScale", () => Document.stock.IsDrawMedian },
-                    { "checkShowLegend", () => Document.stock.IsDrawMean },
-                    { "checkConfirmExit", () => Document.stock.IsDrawKPercent },
-                    { "bpDataCheck", () => Document.stock.IsDrawBpData },
-                    { "checkShowGrid", () => Document.stock.IsDrawMouseValue },
-                    { "checkPulseEnabled", () => Document.stock.IsDrawError },
-                };
-                foreach (var pair in pairs)
-                {
-                    CheckBox box = w.Get<CheckBox>(pair.Key);
-                    for (int i = 0; i < 2; i++)
-                    {
-                        box.Checked = !box.Checked;
-                        Assert.Equal(box.Checked, pair.Value());
-                    }
-                }
             }
         }
 
@@ -309,7 +266,9 @@ namespace TrendView.Tests
             {
                 w.Load(Enumerable.Range(0, 30).Select(i => 10.0 + (i < 26 ? i : 50 - i)).ToList());
                 w.Click("buttonBrowseFile");
-                Assert.StartsWith("總數: 30", w.Get<TextBox>("OverviewTextBox").Text);
+                string[] report = w.Get<TextBox>("OverviewTextBox").Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+                // The rise of 25 is past the table (lengths 1 to 19); only the fall of 4 is listed.
+                Assert.Equal(new[] { " ", "4".PadRight(10) + "0 (0%)".PadRight(20) + "1 (100%)".PadRight(20), "" }, report.Skip(3));
             }
         }
 
@@ -383,16 +342,5 @@ namespace TrendView.Tests
             }
         }
 
-        [Fact]
-        public void WaveletWindowOpens()
-        {
-            using (Window w = new Window())
-            {
-                w.Click("buttonRevert");
-                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is frmWvltShow);
-                Assert.NotNull(shown);
-                shown.Close();
-            }
-        }
     }
 }

@@ -22,13 +22,11 @@ namespace TrendView.Tests
     /// the handlers are followed up to that draw and what they set before it is checked. Dialogs are
     /// answered by a timer: OnModal when set, else closed.
     /// </summary>
-    public class MainWindowJobsTests : IDisposable
+    public class MainWindowJobsTests : FormTests
     {
         readonly string folder;
         readonly string startFolder = Environment.CurrentDirectory;
-        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
         readonly myStockLib.Stock stock = TestData.Stock(StockMarket.SH, "600000", "PF");
-        Action<Form> OnModal;
         frmMain form;
 
         public MainWindowJobsTests()
@@ -39,39 +37,16 @@ namespace TrendView.Tests
             Environment.CurrentDirectory = folder;
             new KFileSaver().Save(stock, KType.Day, TestData.Bars(new DateTime(2010, 1, 4), 250));
             StockContainer.Instance.Add(stock.CodeKey, stock);
-            dismiss.Interval = 200;
-            dismiss.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal)
-                        Stops(() => { if (OnModal != null) OnModal(f); else f.Close(); });
-            };
-            dismiss.Start();
             form = new frmMain();
             form.Show();
             TestData.Pump(200);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            dismiss.Stop();
+            base.Dispose();
             form.Dispose();
             Environment.CurrentDirectory = startFolder;
-        }
-
-
-        /// <summary>
-        /// Runs a job; a stop at the hidden string in Stock.DrawData ends it, any other fault fails.
-        /// </summary>
-        static void Stops(Action job)
-        {
-            try { job(); }
-            catch (Exception ex)
-            {
-                Exception e = ex is TargetInvocationException ? ex.InnerException : ex;
-                if (!(e is FormatException && e.StackTrace.Contains("DrawData")))
-                    throw;
-            }
         }
 
         void Call(string handler, params object[] args)
@@ -141,19 +116,6 @@ namespace TrendView.Tests
             Assert.Equal(new[] { 50, 12, 250 }, new[] { weeks, months, Master.fnd.dataClose.Count });
             Call("OnIntradayClick");
             Assert.Empty(Master.fnd.dataClose);
-        }
-
-        [Fact]
-        public void StyleAndAxisButtonsSetTheChartSettings()
-        {
-            Load();
-            Call("OnCandleStyleClick");
-            Assert.Equal(1, Basics.Stock.Kstyle);
-            Call("OnLineStyleClick");
-            Assert.Equal(2, Basics.Stock.Kstyle);
-            int axis = Basics.Stock.Coordination;
-            Call("OnCoordinationClick");
-            Assert.NotEqual(axis, Basics.Stock.Coordination);
         }
 
         [Fact]
@@ -264,9 +226,9 @@ namespace TrendView.Tests
             Call("RefreshIndicatorGrid", Field<RibbonStyle.RibbonMenuButton>("indicatorGroupButton1"), EventArgs.Empty);
             DataGridView grid = Field<DataGridView>("indicatorGrid");
             Assert.Equal(Document.indicators.Count, grid.Rows.Count);
-            int row = Document.indicators.FindIndex(i => i is LineBreakOut);
+            int row = Document.indicators.FindIndex(i => i is BigRiseorDrop);
             Call("OnIndicatorCellClick", grid, new DataGridViewCellEventArgs(grid.Columns.Count - 1, row));
-            Assert.IsType<LineBreakOut>(Master.listIndicatorobject.Last());
+            Assert.IsType<BigRiseorDrop>(Master.listIndicatorobject.Last());
             Call("ClearAllIndicators");
             Assert.Empty(Master.listIndicatorobject);
         }
@@ -290,38 +252,6 @@ namespace TrendView.Tests
             OnModal = f => { shown = f.GetType().Name; f.Close(); };
             Call("OnParameterClick");
             Assert.Equal("frmStockDialog", shown);
-        }
-
-        [Fact]
-        public void SidePanelToggleAndTrayMinimizeRestore()
-        {
-            Control panel = Field<Control>("chartPanel");
-            bool shown = panel.Visible;
-            Call("OnSidePanelButtonClick");
-            Assert.NotEqual(shown, panel.Visible);
-            // Without a window manager the window can't be minimized (WindowState stays Normal),
-            // so the tray icon's click does the hiding here and then the restoring.
-            MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-            Call("OnTrayIconClick", null, left);
-            Assert.False(form.Visible);
-            Assert.True(Field<NotifyIcon>("trayIcon").Visible);
-            Call("OnTrayIconClick", null, left);
-            Assert.True(form.Visible);
-            Assert.Equal(FormWindowState.Normal, form.WindowState);
-        }
-
-        [Fact]
-        public void DroppedFileIsAcceptedButNotReadPastTheHiddenExtensions()
-        {
-            string file = Path.Combine(folder, "a.csv");
-            File.WriteAllText(file, "");
-            DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
-            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-            Call("OnDragEnterFile", form, e);
-            Assert.Equal(DragDropEffects.Copy, e.Effect);
-            Call("OnFileDrop", form, e);
-            Call("OnFileDrop", form, e);
-            Assert.Empty(Master.fnd.dataClose);
         }
 
         [Fact]

@@ -18,11 +18,10 @@ namespace TrendView.Tests
     /// folder (under Mono the program's folder is the current one). The notices its Load shows
     /// (the expiry notice first) are closed as a user would.
     /// </summary>
-    public class MainWindowTests : IDisposable
+    public class MainWindowTests : FormTests
     {
         readonly string folder;
         readonly string startFolder = Environment.CurrentDirectory;
-        readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
 
         public MainWindowTests()
         {
@@ -30,19 +29,11 @@ namespace TrendView.Tests
             foreach (string name in new[] { "Default.ini", "UserDefine.ini" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(folder, name));
             Environment.CurrentDirectory = folder;
-            dismiss.Interval = 200;
-            dismiss.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal)
-                        f.Close();
-            };
-            dismiss.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            dismiss.Stop();
+            base.Dispose();
             Environment.CurrentDirectory = startFolder;
         }
 

@@ -93,12 +93,13 @@ namespace TrendView.Tests
     }
 
     /// <summary>
-    /// Windows opened by a test; every other modal form (a notice) is closed as a user would,
-    /// its caption noted.
+    /// Windows opened by a test; every other modal form (a notice) is answered by OnModal when
+    /// set, else closed as a user would, its caption noted.
     /// </summary>
     public abstract class FormTests : IDisposable
     {
         protected readonly List<string> Notices = new List<string>();
+        protected Action<Form> OnModal;
         readonly List<Form> opened = new List<Form>();
         readonly System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer();
 
@@ -111,13 +112,27 @@ namespace TrendView.Tests
                     if (f.Modal && !opened.Contains(f))
                     {
                         Notices.Add(f.Text);
-                        f.Close();
+                        Stops(() => { if (OnModal != null) OnModal(f); else f.Close(); });
                     }
             };
             dismiss.Start();
         }
 
-        public void Dispose()
+        /// <summary>
+        /// Runs a job; a stop at the hidden string in Stock.DrawData ends it, any other fault fails.
+        /// </summary>
+        protected static void Stops(Action job)
+        {
+            try { job(); }
+            catch (Exception ex)
+            {
+                Exception e = ex is System.Reflection.TargetInvocationException ? ex.InnerException : ex;
+                if (!(e is FormatException && e.StackTrace.Contains("DrawData")))
+                    throw;
+            }
+        }
+
+        public virtual void Dispose()
         {
             dismiss.Stop();
             foreach (Form f in opened)
