@@ -31,12 +31,8 @@ namespace TrendView
                 MessageBox.Show("无历史数据", "出错");
                 return;
             }
-            Document.fft.Data = Document.stock.dataClose.ToArray();
-            Document.fft.Process();
-            Document.fft.ForWard();
             Stock spectrum = new Stock();
-            for (int i = 0; i < Document.fft.Magnitude.Length; i++)
-                spectrum.dataClose.Add(Math.Log(Document.fft.Magnitude[i]));
+            spectrum.dataClose = Document.fft.GetLogMagnitude(Document.stock.dataClose.ToArray());
             tbLow.Text = "0";
             tbHigh.Text = Document.fft.FixedData.Length.ToString();
             ShowData(chartSpectrum, spectrum);

@@ -206,16 +206,8 @@ namespace TrendView
                 return;
             }
 
-            Document.fft.Data = Document.stock.dataClose.ToArray();
-            Document.fft.Process();
-            Document.fft.ForWard();
-            List<double> dataClose = new List<double>();
-            dataClose.Clear();
-
-            for (int i = 0; i < Document.fft.Magnitude.Length; i++)
-                dataClose.Add(Math.Log(Document.fft.Magnitude[i]));
             Basics.Stock fndData = new Basics.Stock();
-            fndData.dataClose = dataClose;
+            fndData.dataClose = Document.fft.GetLogMagnitude(Document.stock.dataClose.ToArray());
 
             magMinTextBox.Text = Document.fft.MagMin.ToString();
             magMaxTextBox.Text = Document.fft.MagMax.ToString();

@@ -62,6 +62,21 @@ namespace Basics
             }
         }
 
+        /// <summary>
+        /// Takes the spectrum of data (which becomes Data) and returns the natural log of each
+        /// bin's magnitude, padding bins included.
+        /// </summary>
+        public List<double> GetLogMagnitude(double[] data)
+        {
+            Data = data;
+            Process();
+            ForWard();
+            List<double> logMagnitude = new List<double>();
+            for (int i = 0; i < Magnitude.Length; i++)
+                logMagnitude.Add(System.Math.Log(Magnitude[i]));
+            return logMagnitude;
+        }
+
         public List<double> GetFrequencyFilterInData(int min, int max)
         {
             // Each call rebuilds the spectrum from Data, so successive calls don't affect each
