@@ -60,12 +60,12 @@ namespace TrendView
 
 			HHT iHHT = new HHT();
 
-			int count = 300;
+			int count = Math.Min(300, Document.stock.dataClose.Count);
 			double[] x_data = new double[count];
 			double[] y_data = new double[count];
 			double[] rev_y_data = new double[count];
 
-			// Reads indices 0 to 299 of dataClose.
+			// Reads the first count closes, at most 300.
 			for (int i = 0; i < count; i++)
 			{				
 				x_data[i] = Document.stock.dataClose[i];
@@ -212,6 +212,11 @@ namespace TrendView
 		void button1_Click(object sender, System.EventArgs e)
 		{
 			 int count = 200;
+			if (Document.stock.dataClose.Count < count)
+			{
+				MessageBox.Show("데이터를 로드하세요","오류");
+				return;
+			}
             double[] x_data = new double[count];
             double[] y_data = new double[count];
 
