@@ -216,9 +216,9 @@ namespace TrendView
             // Keeps the trailing backslash, so file names can be appended directly.
             string SourceFolder = Application.ExecutablePath;
             SourceFolder = SourceFolder.Substring(0, SourceFolder.LastIndexOf("\\") + 1);
-            // If Default.ini is absent, the method ends here. The master status handler, indicator
+            // If UserDefine.ini is absent, the method ends here. The master status handler, indicator
             // grid, receiver auto-start, update check and hotkeys are then never set up.
-            if (System.IO.File.Exists(SourceFolder + "Default.ini") == false) return;
+            if (System.IO.File.Exists(SourceFolder + "UserDefine.ini") == false) return;
 
             // Every entry below is read in a fixed order, one per line, as "key=value", and only
             // the text between the first and second '=' is used. A missing line makes ReadLine

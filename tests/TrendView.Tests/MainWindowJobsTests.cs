@@ -32,8 +32,7 @@ namespace TrendView.Tests
         public MainWindowJobsTests()
         {
             folder = TestData.UseNewRoot();
-            foreach (string name in new[] { "Default.ini", "UserDefine.ini" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(folder, name));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefine.ini"), Path.Combine(folder, "UserDefine.ini"));
             Environment.CurrentDirectory = folder;
             new KFileSaver().Save(stock, KType.Day, TestData.Bars(new DateTime(2010, 1, 4), 250));
             StockContainer.Instance.Add(stock.CodeKey, stock);

@@ -26,8 +26,7 @@ namespace TrendView.Tests
         public MainWindowTests()
         {
             folder = TestData.UseNewRoot();
-            foreach (string name in new[] { "Default.ini", "UserDefine.ini" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(folder, name));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UserDefine.ini"), Path.Combine(folder, "UserDefine.ini"));
             Environment.CurrentDirectory = folder;
         }
 
