@@ -176,8 +176,8 @@ namespace TrendView
                 StreamWriter mystream = new StreamWriter(file + "stock.txt", false, System.Text.Encoding.Default);
 
                 mystream.WriteLine("version=" + "1.01.03");
-                // When maximized or minimized, the location comes from RestoreBounds, so the next
-                // start uses the normal-window position.
+                // When maximized or minimized, the location and size come from RestoreBounds, so the
+                // next start uses the normal-window bounds.
                 if (this.WindowState == FormWindowState.Normal)
                 {
                     mystream.WriteLine("location=" + this.Location.X.ToString());
@@ -189,8 +189,8 @@ namespace TrendView
                 {
                     mystream.WriteLine("location=" + this.RestoreBounds.Location.X.ToString());
                     mystream.WriteLine("location=" + this.RestoreBounds.Location.Y.ToString());
-                    mystream.WriteLine("size=" + this.Width.ToString());
-                    mystream.WriteLine("size=" + this.Height.ToString());
+                    mystream.WriteLine("size=" + this.RestoreBounds.Width.ToString());
+                    mystream.WriteLine("size=" + this.RestoreBounds.Height.ToString());
                 }
 
                 // The line order from here must match the reads in OnFormLoad one for one.
