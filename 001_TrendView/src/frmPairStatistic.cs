@@ -186,27 +186,29 @@ namespace TrendView
                     string t = listXML[j];
                     string filename = Path.GetFileNameWithoutExtension(t);
                     string symbol = filename.Split('.')[0];
-                    // Row j matches listXML[j] because refrushDataGridView added the rows in list
-                    // order. The first six characters are the code, and the rest of the part
-                    // before the first dot is the name, e.g. "000001ABC.x.xml" gives "000001" and
-                    // "ABC". File names shorter than six characters throw.
-                    dataCompare.Rows[j].Cells[0].Value = filename.Substring(0, 6);
-                    dataCompare.Rows[j].Cells[1].Value = symbol.Substring(6, symbol.Length - 6);
+                    // The row for listXML[j] is the one whose Tag is j, set by refrushDataGridView,
+                    // so a sorted grid gets each result in its file's row. The first six characters
+                    // are the code, and the rest of the part before the first dot is the name, e.g.
+                    // "000001ABC.x.xml" gives "000001" and "ABC". File names shorter than six
+                    // characters throw.
+                    DataGridViewRow gridRow = dataCompare.Rows.Cast<DataGridViewRow>().First(x => (int)x.Tag == j);
+                    gridRow.Cells[0].Value = filename.Substring(0, 6);
+                    gridRow.Cells[1].Value = symbol.Substring(6, symbol.Length - 6);
                     // The last column is the "详细" button, and its caption is the name.
-                    dataCompare.Rows[j].Cells[dataCompare.Rows[j].Cells.Count - 1].Value = symbol.Substring(6, symbol.Length - 6);
+                    gridRow.Cells[gridRow.Cells.Count - 1].Value = symbol.Substring(6, symbol.Length - 6);
                     // Formatting with "f4" and parsing back keeps a number in the cell, rounded to
                     // four places, e.g. 0.73456 becomes 0.7346.
-                    dataCompare.Rows[j].Cells[2].Value = Double.Parse(r.ToString("f4"));
-                    dataCompare.Rows[j].Cells[2].Style.ForeColor = Color.White;
-                    dataCompare.Rows[j].Cells[2].Style.BackColor = get_string_color(r);
+                    gridRow.Cells[2].Value = Double.Parse(r.ToString("f4"));
+                    gridRow.Cells[2].Style.ForeColor = Color.White;
+                    gridRow.Cells[2].Style.BackColor = get_string_color(r);
                     // Shows characters 4 to 7 of the first and last labels of the window, so
                     // labels need at least eight characters.
-                    dataCompare.Rows[j].Cells[3].Value = stock2.datalables[stock2.datalables.Count - 1 - preDays].Substring(4, 4) + "至" + stock2.datalables[stock2.datalables.Count - 1].Substring(4, 4);
-                    dataCompare.Rows[j].Cells[4].Value = Double.Parse(returns.ToString("f2"));
-                    dataCompare.Rows[j].Cells[4].Style.ForeColor = Color.White;
-                    dataCompare.Rows[j].Cells[4].Style.BackColor = get_num_color(returns);
-                    dataCompare.Rows[j].Cells[5].Value = stock2.dataClose[stock2.dataClose.Count - 1];
-                    dataCompare.CurrentCell = dataCompare.Rows[j].Cells[0];
+                    gridRow.Cells[3].Value = stock2.datalables[stock2.datalables.Count - 1 - preDays].Substring(4, 4) + "至" + stock2.datalables[stock2.datalables.Count - 1].Substring(4, 4);
+                    gridRow.Cells[4].Value = Double.Parse(returns.ToString("f2"));
+                    gridRow.Cells[4].Style.ForeColor = Color.White;
+                    gridRow.Cells[4].Style.BackColor = get_num_color(returns);
+                    gridRow.Cells[5].Value = stock2.dataClose[stock2.dataClose.Count - 1];
+                    dataCompare.CurrentCell = gridRow.Cells[0];
                 }
             }
             this.progressBar1.Value = 0;
