@@ -52,6 +52,7 @@ namespace Basics
             m.Shortterm = Shortterm;
             m.Longterm = Longterm;
             m.Midterm = Midterm;
+            m.ktype = ktype;
         }
 
 
