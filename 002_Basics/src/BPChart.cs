@@ -388,7 +388,7 @@ namespace Basics
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			this.Focus();
-			base.OnMouseUp (e);
+			base.OnMouseDown (e);
 			// Make your changes...
 			IsTracking = true;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.SizeAll;
@@ -489,6 +489,9 @@ namespace Basics
 							this.max,xLabelHeight);
 						Graphics panelG = this.CreateGraphics();
 						panelG.DrawImage((Image)draw,0,0);
+						panelG.Dispose();
+						g.Dispose();
+						draw.Dispose();
 					}
 				}
 			}
@@ -718,7 +721,7 @@ namespace Basics
 
 		private void animate(object sender, System.EventArgs e)
 		{
-
+			this.ZoomCounter = 0;
 		}
 
 		/// <summary>
@@ -816,6 +819,7 @@ namespace Basics
 				trainStartValues.Add(dataClose[c]);
 
 			trainThread = new Thread(new ThreadStart(StartTrain));
+			trainThread.IsBackground = true;
 			trainThread.Start();
 
 		}
@@ -833,6 +837,11 @@ namespace Basics
 			/// Then the whole number of parts to learn is the data length minus window size, so 
 			/// that, 
 			int nr = trainStartValues.Count - checkSize - windowSize - outputsize;
+			if(nr < 0)
+			{
+				ThreadState = false;
+				return;
+			}
 
 			/// to normalize data
 			double data_min = Tool.FindMin(trainStartValues,0,trainStartValues.Count-1);
@@ -925,7 +934,7 @@ namespace Basics
 							{
 								for( int iii = 0; iii < diff; iii ++ )
 								{
-									compute1[windowSize-diff+iii] = (datamoumin[start+iii,1]-dummy)*ratio-0.85;
+									compute1[windowSize-diff+iii] = (datamoumin[start-windowSize+iii,1]-dummy)*ratio-0.85;
 								}
 							}
 							else
@@ -1022,13 +1031,13 @@ namespace Basics
 			this.dataPredict.Clear();
 			// Forecasts predictionSize values past the data. Each step reads windowSize rows of
 			// column 1 and writes row Count-windowSize+i, which later steps read back. With Count
-			// 100 and windowSize 10, step 0 reads rows 79..88 and writes row 90, and step 2 reads
-			// rows 81..90.
+			// 100 and windowSize 10, step 0 reads rows 80..89 and writes row 90, and step 2 reads
+			// rows 82..91.
 			for(int i=0;i<this.predictionSize;i++)
 			{
 				for(int l=0;l<windowSize;l++)
 				{
-					compute1[l] = ( this.datamoumin[trainStartValues.Count-windowSize-windowSize+i+l-1,1] - dummy ) * ratio - 0.85;
+					compute1[l] = ( this.datamoumin[trainStartValues.Count-windowSize-windowSize+i+l,1] - dummy ) * ratio - 0.85;
 				}
 				double t = ( ( (Network) network ).Compute(compute1)[0] + 0.85 ) / ratio + dummy;
 				this.datamoumin[trainStartValues.Count-windowSize+i,1] = t;
