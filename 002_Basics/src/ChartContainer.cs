@@ -180,6 +180,13 @@ namespace Basics
 			master.OnScrolled-=s.OnOtherChartScrolled; //主图变化时，解除从图变化函数
 			s.OnScrolled -=master.OnOtherChartScrolled; //从图变化时，解除主图变化函数
 			s.OnScrolled -=this.OnOtherScrolled ; //从旧绑主图变化
+			master.OnMouseClick-=s.OnOtherChartMouseClick;
+			s.OnMouseClick-=master.OnOtherChartMouseClick;
+			for(int i = 0;i<slaves.Count;i++)
+			{
+				slaves[i].OnMouseClick-=s.OnOtherChartMouseClick;
+				s.OnMouseClick-=slaves[i].OnOtherChartMouseClick;
+			}
 			
 			master.OnMouseMoving-= s.OnOtherChartMouseMoving; 
 			for(int i = 0;i<slaves.Count;i++) 
@@ -207,6 +214,8 @@ namespace Basics
 			master.OnScrolled-=s.OnOtherChartScrolled; //主图变化时，解除从图变化函数
 			s.OnScrolled -=master.OnOtherChartScrolled; //从图变化时，解除主图变化函数
 			s.OnScrolled -=OnOtherScrolled ; //从旧绑主图变化
+			master.OnMouseClick-=s.OnOtherChartMouseClick;
+			s.OnMouseClick-=master.OnOtherChartMouseClick;
 			
 			master.OnMouseMoving-= s.OnOtherChartMouseMoving; 
 			for(int i = 0;i<slaves.Count;i++) 
@@ -218,6 +227,8 @@ namespace Basics
 					
 					slaves[i].OnMouseMoving-=s.OnOtherChartMouseMoving;
 					s.OnMouseMoving-=slaves[i].OnOtherChartMouseMoving;
+					slaves[i].OnMouseClick-=s.OnOtherChartMouseClick;
+					s.OnMouseClick-=slaves[i].OnOtherChartMouseClick;
 				}
 			}	
 			s.Dispose();
