@@ -119,7 +119,7 @@ namespace Basics
             g[M, M + 1] = 3 * g2[M - 1];
             g[0, 0] = 2;
             g[0, 1] = 1;
-            g[M + 1, M - 1] = 1;
+            g[M, M - 1] = 1;
             g[M, M] = 2;
 
             for (i = 1; i < M; i++)
@@ -130,9 +130,10 @@ namespace Basics
             }
             for (i = 1; i < M + 1; i++)
             {
+                double factor = g[i, i - 1] / g[i - 1, i - 1];
                 for (j = 0; j < M + 2; j++)
                 {
-                    g[i, j] = g[i, j] - g[i - 1, j] / g[i - 1, i - 1] * g[i, i - 1];
+                    g[i, j] = g[i, j] - g[i - 1, j] * factor;
                 }
             }
 
@@ -140,9 +141,9 @@ namespace Basics
             mid[i - 1] = g[i - 1, j - 1] / g[i - 1, j - 2];
             for (i = M - 1; i >= 0; i--)
             {
+                sum = 0;
                 for (j = i + 1; j <= M; j++)
                 {
-                    sum = 0;
                     sum = sum + mid[j] * g[i, j];
                 }
                 mid[i] = (g[i, M + 1] - sum) / g[i, i];
@@ -150,9 +151,9 @@ namespace Basics
 
             //"三次样条插值"
             j = 0;
-            for (i = 0; i < M + 1; i++)
+            for (i = 0; i < M; i++)
             {
-                for (px = 0; px <= xx[i + 1]; px++)
+                for (px = xx[i]; px < xx[i + 1]; px++)
                 {
                     // Cubic Hermite form that uses the knot values yy and the slopes mid.
                     rtn[j++] = (h[i] + 2 * (px - xx[i])) * Math.Pow(px - xx[i + 1], 2) * yy[i] / Math.Pow(h[i], 3) +

@@ -170,6 +170,9 @@ namespace TrendView.Tests
             Assert.Equal(3, view.listCharts.Count);
             for (int i = 0; i < 300; i++)
                 Assert.Equal(Document.stock.dataClose[i], view.listCharts.Sum(c => c.master.fnd.dataClose[i]), 6);
+
+            // The second button sifts the first 200 closes through Basics.EMD's spline.
+            Find<Button>(view, "button1").PerformClick();
         }
 
         [Fact]
