@@ -130,16 +130,16 @@ namespace Basics                                            // 指令 namespace
 
                     double D = (maxh - minl) / nDays;
 
-                    // With nDays = 16, MidPosition = 7 and both half-ranges are divided by 7.
+                    // With nDays = 16, MidPosition = 7 and both half-ranges are divided by 8.
                     int MidPosition = (nDays / 2) - 1;
 
                     maxh = Tool.FindMax(ListH, 0, MidPosition);
                     minl = Tool.FindMin(ListL, 0, MidPosition);
-                    double height1 = (maxh - minl) / MidPosition;
+                    double height1 = (maxh - minl) / (MidPosition + 1);
 
                     maxh = Tool.FindMax(ListH, MidPosition + 1, nDays - 1);
                     minl = Tool.FindMin(ListL, MidPosition + 1, nDays - 1);
-                    double height2 = (maxh - minl) / (nDays - MidPosition - 2);
+                    double height2 = (maxh - minl) / (nDays - MidPosition - 1);
 
                     double D2 = 0.0;
                     double Alpha = 0.0;
