@@ -121,7 +121,7 @@ return GetName;
                     // Maps the close's position in the window's range to -0.5..0.5, then scales it
                     // and blends in the previous value. Example: a close at the high with a
                     // previous value of 0 gives 0.33.
-                    double valueC2 = 0.66 * (((list_target_data[i] - L)/(H - L)) - 0.5) + 0.67 * temp_value;
+                    double valueC2 = 0.66 * (((H - L) == 0 ? 0.5 : (list_target_data[i] - L)/(H - L)) - 0.5) + 0.67 * temp_value;
                     // Pins values past ±0.99 to ±0.999 so the log argument stays finite and
                     // positive. At 0.999 the log term is 0.5·ln(1999) ≈ 3.8.
                     if (valueC2 > 0.99) valueC2 = 0.999;
@@ -129,8 +129,8 @@ return GetName;
                     temp_value = valueC2;
                     // Adds half the previous transform value. When nDays is above 1, the zeros
                     // added before the first full window make this previous value 0 the first
-                    // time.
-                    double valueC3 = 0.5 * System.Math.Log((1 + valueC2) / (1 - valueC2)) + 0.5 * listFisher[listFisher.Count - 1];
+                    // time; with nDays 1 there is none, and 0 stands in.
+                    double valueC3 = 0.5 * System.Math.Log((1 + valueC2) / (1 - valueC2)) + 0.5 * (listFisher.Count > 0 ? listFisher[listFisher.Count - 1] : 0);
                     listFisher.Add(valueC3);
                     //ln((1+r)÷(1-r))
                     subListData.RemoveAt(0);
