@@ -57,10 +57,10 @@ namespace Basics
              
             // More than max(nDays1, nDays2) closes are needed so the first compared bar still has
             // a previous close. With the defaults that means at least 21 closes.
+            this.dataPOI.Clear();
             if (stock == null || stock.dataClose.Count<=Math.Max(nDays1,nDays2))
                 return;
 
-            this.dataPOI.Clear();
            
             iFrom = Math.Max(nDays1, nDays2);
             nCount = 0;

@@ -65,15 +65,14 @@ namespace Basics
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void CalculateALL()
         {
-            // Needs more than 60 closes. On an early return dataPOI is not cleared, so earlier
-            // points remain.
+            // Needs more than 60 closes; with fewer, no points are marked.
+            dataPOI.Clear();
             if (stock == null || stock.dataClose.Count <= 60) return;
 
             int i = stock.dataClose.Count - 1;
 
             // The window spans 51 bars. For example, with 100 closes i is 99 and istart is 49.
             int istart = i - 50;
-            dataPOI.Clear();
             TrendLine line = stock.findCenterLine(istart, i);
 
             // A slope whose magnitude is under 0.01 counts as flat.

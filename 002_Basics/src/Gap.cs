@@ -59,11 +59,11 @@ namespace Basics
         public override void CalculateALL() //根据已有数据和当前的指标参数更新输出值
         {
             if (null == this.stock) return;
-            // With 60 or fewer bars it returns before clearing dataPOI, so earlier marks remain.
+            // With 60 or fewer bars dataPOI is cleared and nothing is marked.
+            dataPOI.Clear();
             if (this.stock.dataClose.Count <= 60) return;
 
 
-            dataPOI.Clear();
             int n = this.stock.dataOpen.Count - 1;
             // Gap up when the open is more than 1% above the previous high. A previous high of
             // 10.00 and an open of 10.20 give 0.02.

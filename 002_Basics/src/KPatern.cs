@@ -53,9 +53,9 @@ namespace Basics
         public override void CalculateALL() //根据已有数据和当前的指标参数更新输出值
         {
             if (null == this.stock) return;
+            dataPOI.Clear();
             if (this.stock.dataClose.Count < 2) return;
 
-            dataPOI.Clear();
             int n = this.stock.dataClose.Count - 1;
             double o0 = stock.dataOpen[n - 1], c0 = stock.dataClose[n - 1];
             double o1 = stock.dataOpen[n], c1 = stock.dataClose[n];

@@ -54,9 +54,9 @@ namespace Basics
         public override void CalculateALL() //根据已有数据和当前的指标参数更新输出值
         {
             if (null == this.stock) return;
+            dataPOI.Clear();
             if (this.stock.dataClose.Count <= 60) return;
 
-            dataPOI.Clear();
             int i = stock.dataClose.Count - 1;
             int istart = i - 50;
 
