@@ -101,7 +101,7 @@ namespace Basics
         }
 
         /// <summary>
-        /// The recursion runs from the last index down, so index i+1 is treated as the bar before
+        /// The recursion runs from the first index up, so index i-1 is treated as the bar before
         /// i. It needs at least one bar, and all four price lists must be as long as dataClose.
         /// </summary>
         public override void CalculateALL()
@@ -122,17 +122,17 @@ namespace Basics
 
             int total = tmpcloses.Count;
 
-            // The last bar has no predecessor, so its raw values seed the series.
-            hah[hah.Length - 1] = tmphighs[tmphighs.Count - 1];
-            hal[hal.Length - 1] = tmplows[tmplows.Count - 1];
-            hao[hao.Length - 1] = tmpopens[tmpopens.Count - 1];
-            hac[hac.Length - 1] = tmpcloses[tmpcloses.Count - 1];
-            for (int i = total - 2; i >= 0; i--)
+            // The first bar has no predecessor, so its raw values seed the series.
+            hah[0] = tmphighs[0];
+            hal[0] = tmplows[0];
+            hao[0] = tmpopens[0];
+            hac[0] = tmpcloses[0];
+            for (int i = 1; i < total; i++)
             {
                 // Example: a previous open of 10 and close of 12 give an open of 11. Then a bar
                 // with O10 H14 L9 C13 gives a close of 11.5, a high of max(14, 11, 11.5) = 14 and
                 // a low of 9.
-                double hao1 = (hao[i + 1] + hac[i + 1]) / 2;
+                double hao1 = (hao[i - 1] + hac[i - 1]) / 2;
                 double hac1 = (tmpopens[i] + tmphighs[i] + tmplows[i] + tmpcloses[i]) / 4;
                 double hah1 = Math.Max(tmphighs[i], Math.Max(hao1, hac1));
                 double hal1 = Math.Min(tmplows[i], Math.Min(hao1, hac1));

@@ -54,6 +54,16 @@ namespace TrendView.Tests
         }
 
         [Fact]
+        public void HeikenAshiOpensAtThePreviousCandlesMidpoint()
+        {
+            HeikenAshi ha = new HeikenAshi { stock = Chart(new List<double> { 10, 12, 11 }) };
+            ha.CalculateALL();
+            // The first bar seeds the series with its own open and close, 10 and 10.
+            Assert.Equal(10, ha.haOpen[1], 9);
+            Assert.Equal((ha.haOpen[1] + ha.haClose[1]) / 2, ha.haOpen[2], 9);
+        }
+
+        [Fact]
         public void ColourSavedByAnIndicatorIsReadBack()
         {
             MovingAverage ma = new MovingAverage { nDays = 13 };
