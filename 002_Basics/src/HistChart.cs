@@ -74,6 +74,8 @@ namespace Basics
                 if (BackBUffer.Width != this.Width || BackBUffer.Height != this.Height)
                 {
                     ForceRedrawOnce = true;
+                    BackBUffer.Dispose();
+                    myWorkingBUffer.Dispose();
                     BackBUffer = new Bitmap(this.Width, this.Height);
                     myWorkingBUffer = new Bitmap(this.Width, this.Height);
                 }
@@ -214,7 +216,7 @@ namespace Basics
             int n = hist.Length;
             // Bars are two thirds of the spacing between centres, so a gap stays between them,
             // never under 2 pixels wide.
-            float space = (float)Math.Max(1, ((float)width / (float)(n - 1)) / 3);
+            float space = (float)Math.Max(1, ((float)width / (float)Math.Max(1, n - 1)) / 3);
             float spaceWidth=space * 2;
             // Value step per bucket. With minvalue -1, maxvalue 1 and 20 buckets the step is 0.1,
             // so bucket 10 is 0 and is drawn red.
@@ -224,7 +226,7 @@ namespace Basics
             {
                  
                 
-                float x = map.Left + i * ((float)width / (float)(n - 1));
+                float x = map.Left + i * ((float)width / (float)Math.Max(1, n - 1));
                 float y = map.Top + ypixels - (float)((hist[i] - min) / range * ypixels);
                 // Bar height in pixels, measured up from the x-axis line at map.Top + ypixels.
                 float ystart=(float)((hist[i] - min) / range * ypixels);
@@ -255,14 +257,14 @@ namespace Basics
 
                 // Shades from the control's left edge to the low point, and from the high point to
                 // map.Right. Alpha 50 keeps the bars visible under the yellow.
-                float x0 = map.Left + this.lowPos * ((float)width / (float)(n - 1));
+                float x0 = map.Left + this.lowPos * ((float)width / (float)Math.Max(1, n - 1));
                 Rectangle rct1 = new Rectangle(0, 0, (int)x0, this.Height - xLabelHeight);
                 Color c = Color.FromArgb(50, Color.Yellow);
                 Brush b = new SolidBrush(c);
                 g0.FillRectangle(b, rct1);
                 g0.DrawString(Stock.StatKpercent.ToString() + "%", font, Brushes.White, x0 / 2 - g0.MeasureString(Stock.StatKpercent.ToString() + "%", font).Width / 2, 30);
 
-                x0 = map.Left + HighPos * ((float)width / (float)(n - 1));
+                x0 = map.Left + HighPos * ((float)width / (float)Math.Max(1, n - 1));
                 Rectangle rct2 = new Rectangle((int)x0, 0, map.Right - (int)x0, this.Height - xLabelHeight);
                 g0.FillRectangle(b, rct2);
                 g0.DrawString(Stock.StatKpercent.ToString() + "%", font, Brushes.White, x0 + (map.Right - x0) / 2 - g0.MeasureString(Stock.StatKpercent.ToString() + "%", font).Width / 2, 30);
