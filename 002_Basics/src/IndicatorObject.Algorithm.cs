@@ -514,8 +514,7 @@ namespace Basics
             var x02 = x01*2;
 
             // flag stays 0 until the first kept sample. startindex is that first kept sample.
-            // endindex is the last sample joined to the line, and it stays 0 when fewer than two
-            // samples are kept.
+            // endindex is the last kept sample, and it stays 0 when no sample is kept.
             var flag = 0;
 
             float x11 = 0;
@@ -537,14 +536,15 @@ namespace Basics
                         flag = 1;
 
                         x11 = map.Left + i*((float) width/(lx - 1));
-                        y11 = second - (float) (data[start + i] - min)/yazepx*second;
+                        y11 = map.Top + second - (float) (data[start + i] - min)/yazepx*second;
 
                         startindex = start + i;
+                        endindex = start + i;
                     }
                     else if (flag == 1)
                     {
                         x21 = map.Left + i*((float) width/(lx - 1));
-                        y21 = second - (float) (data[start + i] - min)/yazepx*second;
+                        y21 = map.Top + second - (float) (data[start + i] - min)/yazepx*second;
 
                         g0.DrawLine(pen1, x11, y11, x21, y21);
 
@@ -573,10 +573,13 @@ namespace Basics
                 }
 
                 x11 = map.Left + (firstindex - start)*((float) width/(lx - 1));
-                y11 = second - (float) (data[firstindex] - min)/yazepx*second;
+                y11 = map.Top + second - (float) (data[firstindex] - min)/yazepx*second;
                 x21 = map.Left + (startindex - start)*((float) width/(lx - 1));
-                y21 = second - (float) (data[startindex] - min)/yazepx*second;
-                g0.DrawLine(pen1, x11, y11, x21, y21);
+                y21 = map.Top + second - (float) (data[startindex] - min)/yazepx*second;
+                if (data[firstindex] != -9999.9)
+                {
+                    g0.DrawLine(pen1, x11, y11, x21, y21);
+                }
             }
 
 
@@ -594,12 +597,12 @@ namespace Basics
                 }
             }
 
-            if (lastindex != 0)
+            if (lastindex != 0 && flag == 1)
             {
                 x11 = map.Left + (lastindex - start)*((float) width/(lx - 1));
-                y11 = second - (float) (data[lastindex] - min)/yazepx*second;
+                y11 = map.Top + second - (float) (data[lastindex] - min)/yazepx*second;
                 x21 = map.Left + (endindex - start)*((float) width/(lx - 1));
-                y21 = second - (float) (data[endindex] - min)/yazepx*second;
+                y21 = map.Top + second - (float) (data[endindex] - min)/yazepx*second;
                 g0.DrawLine(pen1, x11, y11, x21, y21);
             }
 
@@ -793,7 +796,7 @@ namespace Basics
 
                         if (dataPOI[k] > 0)
                         {
-                            var y1 = second - (float) (data[index] - min)/yazepx*second;
+                            var y1 = map.Top + second - (float) (data[index] - min)/yazepx*second;
 
                             // The image is drawn 5 px left of the point with its top 13 px above
                             // it. The caption sits a further 15 px up.
@@ -802,7 +805,7 @@ namespace Basics
                         }
                         else
                         {
-                            var y1 = second - (float) (data[index] - min)/yazepx*second;
+                            var y1 = map.Top + second - (float) (data[index] - min)/yazepx*second;
                             g0.DrawImageUnscaled(Resources.s, (int) x1 - 5, (int) y1 + 5);
                             g0.DrawString(StringTable.Get(11176), font, brush2, (int) x1 - 10, (int) y1 + 18);
                         }
@@ -847,13 +850,13 @@ namespace Basics
 
                         if (dataPOI[k] > 0)
                         {
-                            var y1 = second - (float) (data[index] - min)/yazepx*second;
+                            var y1 = map.Top + second - (float) (data[index] - min)/yazepx*second;
 
                             g0.DrawImageUnscaled(Resources.b, (int) x1 - 5, (int) y1 - 13);
                         }
                         else
                         {
-                            var y1 = second - (float) (data[index] - min)/yazepx*second;
+                            var y1 = map.Top + second - (float) (data[index] - min)/yazepx*second;
                             g0.DrawImageUnscaled(Resources.s, (int) x1 - 5, (int) y1 + 5);
                         }
                     }
