@@ -119,11 +119,12 @@ namespace Basics
                     }
 
                     // When sum1 is zero this gives infinity or NaN, and the next line replaces it
-                    // with 0, so that bar outputs 0. Example: sum2 300 and sum1 100 give rs 3, and
-                    // 100 - 100/4 = 75.
+                    // with 0; that bar then outputs 100 if sum2 is positive, else 0. Example: sum2 300
+                    // and sum1 100 give rs 3, and 100 - 100/4 = 75.
                     double rs = sum2 / sum1;
                     if(sum1<=0){ rs=0; }
                     double mfi = 100 - (100 / (1 + rs));
+                    if(sum1<=0 && sum2>0){ mfi=100; }
                     this.listData.Add(mfi);
                 }
                 else
