@@ -338,7 +338,7 @@ namespace Basics
                 lastX = ax;
 
                 //如果详情框可用，更新详情数据
-                if (frmDetail.Visible && aShowN > 0)
+                if (frmDetail.Visible && aShowN > 0 && aShowN < fnd.dataHigh.Count && aShowN < fnd.dataLow.Count)
                     frmDetail.ShowDetails(
                         fnd.Name, 
                         fnd.datalables[aShowN], 
