@@ -87,7 +87,7 @@ namespace Basics
             this.Controls.Add(this.label1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "Msgfrm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Message";
             this.DoubleClick += new System.EventHandler(this.Msgfrm_DoubleClick);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Msgfrm_FormClosing);
@@ -117,6 +117,7 @@ namespace Basics
             f.label1.Text = txt;
             // Blocks the caller until the 1.5 second timer or a double-click closes the notice.
             f.ShowDialog();
+            f.Dispose();
 		}
 
         /// <summary>
