@@ -46,6 +46,7 @@ namespace Basics {
             this.saveMenuItem.Click += new EventHandler(this.saveMenuItem_Click);
             this.refreshTimer.Enabled = true;
             this.refreshTimer.Interval = 500;
+            this.refreshTimer.Tick += new EventHandler(this.refreshTimer_Tick);
             this.playTimer.Tick += new EventHandler(this.playTimer_Tick);
             this.zoomTimer.Tick += new EventHandler(this.zoomTimer_Tick);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
@@ -194,6 +195,7 @@ namespace Basics {
                 }
                 Graphics gH = this.CreateGraphics();
                 gH.DrawImage(this.chartBitmap, 0, 0);
+                gH.Dispose();
                 graphics.Dispose();
                 this.IsDrawing = false;
             }
@@ -202,7 +204,7 @@ namespace Basics {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnMouseDown(MouseEventArgs e) {
             this.Focus();
-            base.OnMouseUp(e);
+            base.OnMouseDown(e);
             this.isDragging = true;
             Cursor.Current = Cursors.SizeAll;
             this.mouseDownPoint = base.PointToClient(Control.MousePosition);
@@ -399,6 +401,13 @@ namespace Basics {
             }
         }
 
+        /// <summary>
+        /// Clears the notch count every 500 ms, so only fast wheel turns start continuous zoom.
+        /// </summary>
+        private void refreshTimer_Tick(object sender, EventArgs e) {
+            this.ZoomCounter = 0;
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void zoomTimer_Tick(object sender, EventArgs e) {
             // Zooming out stops once the whole list is shown.
@@ -410,7 +419,7 @@ namespace Basics {
             }
             else {
                 this.ZoomInAt(this.zoomTimerRatio);
-                if ((this.End - this.Start) < 30) {
+                if ((this.End - this.Start) <= 30) {
                     this.zoomTimer.Enabled = false;
                 }
             }
