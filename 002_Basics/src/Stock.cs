@@ -291,7 +291,6 @@ namespace Basics
             double lastPnL = -999;
             double lastMoney = 0;
             double currentMoney = 0;
-            double lastMax = 0;
             double currentMaxValue = 0;
             double lastStockPrice = 0;
             performance.TradeTimes = 0;
@@ -353,7 +352,7 @@ namespace Basics
                                 performance.TradeTimes++;
                                 if (lastPnL == -999)
                                 {
-                                    double daily_pnl = lastMax / lastMoney - 1;
+                                    double daily_pnl = currentMoney / lastMoney - 1;
                                     PnLPercent.Add(daily_pnl);
                                     lastPnL = currentMoney / lastMoney;
                                 }
@@ -512,7 +511,6 @@ namespace Basics
             // grows when a fill happens.
             double ttInitialCash = 0;
             double currentMoney = 0;
-            double lastMax = 0;
             double currentMaxValue = 0;
             double lastStockPrice = 0;
             performance.TradeTimes = 0;
@@ -569,7 +567,7 @@ namespace Basics
                                 performance.TradeTimes++;
                                 if (lastPnL == -999)
                                 {
-                                    double daily_pnl = lastMax / ttInitialCash - 1;
+                                    double daily_pnl = currentMoney / ttInitialCash - 1;
                                     PnLPercent.Add(daily_pnl);
                                     lastPnL = currentMoney / ttInitialCash;
                                 }
