@@ -245,6 +245,9 @@ namespace Basics
                     // flags are unchanged.
                     this.ForceRedrawOnce = true;
 
+                    ScreenBitmap.Dispose();
+                    IndicatorBitmap.Dispose();
+                    StaticBitmap.Dispose();
                     ScreenBitmap = new Bitmap(this.Width, this.Height);
                     IndicatorBitmap = new Bitmap(this.Width, this.Height);
                     StaticBitmap = new Bitmap(this.Width, this.Height);	
@@ -1083,6 +1086,11 @@ namespace Basics
 		/// </summary>
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
+			if (scrollDistance / 10 == 0)
+			{
+				timer1.Enabled = false;
+				return;
+			}
 			if (scrollSpeed > 0)
 			{
 				Move2Start(scrollDistance/10);
@@ -1267,6 +1275,11 @@ namespace Basics
             // BuffData.Count must exceed checkSize + windowSize + outputsize. With 300 bars,
             // window 10, check 30 and output 1, that gives 259 samples.
             int samples = BuffData.Count - checkSize - windowSize - outputsize;
+            if (samples < 0)
+            {
+                IsTraining = false;
+                return;
+            }
             double minValue = Tool.FindMin(BuffData, 0, BuffData.Count - 1);
             double maxValue = Tool.FindMax(BuffData, 0, BuffData.Count - 1);
             // Scales closes from [min, max] into [-0.85, 0.85], inside the (-1, 1) output range of
@@ -1352,7 +1365,7 @@ namespace Basics
                             {
                                 for (int j = 0; j < overlap; j++)
                                 {
-                                    networkInput[windowSize - overlap + j] = (bpResults[start + j, 1] - offset) * ratio - 0.85;
+                                    networkInput[windowSize - overlap + j] = (bpResults[start + j - windowSize, 1] - offset) * ratio - 0.85;
                                 }
                             }
                             else
@@ -1461,7 +1474,7 @@ namespace Basics
             {
                 for (int j = 0; j < windowSize; j++)
                 {
-                    networkInput[j] = (bpResults[BuffData.Count - windowSize - windowSize + i + j - 1, 1] - offset) * ratio - 0.85;
+                    networkInput[j] = (bpResults[BuffData.Count - windowSize - windowSize + i + j, 1] - offset) * ratio - 0.85;
                 }
                 double output = (network.Compute(networkInput)[0] + 0.85) / ratio + offset;
                 bpResults[BuffData.Count - windowSize + i, 1] = output;
