@@ -44,23 +44,30 @@ namespace Basics
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // Only the pen colours and nDays are compared, so changes to the terms or interval
-            // alone leave IsParaChanged unset. Text in the Days box that is not a number from 0 to
-            // 65535 throws here, before anything is written.
-            bool flag = (((this.indicator.pen1.Color == this.colorComboBox1.SelectedColor) && (this.indicator.pen2.Color == this.colorComboBox2.SelectedColor)) && (this.indicator.pen3.Color == this.colorComboBox3.SelectedColor)) && (this.indicator.nDays == ushort.Parse(this.textBox5.Text));
+            // Only the pen colours and nDays are compared, as the terms and interval don't enter
+            // the calculation. Text in the Days or term boxes that is not a valid number keeps the
+            // dialog open, before anything is written.
+            ushort days;
+            int longterm, midterm, shortterm;
+            if (!ushort.TryParse(this.textBox5.Text, out days) || !int.TryParse(this.textBox6.Text, out longterm)
+                || !int.TryParse(this.textBox7.Text, out midterm) || !int.TryParse(this.textBox8.Text, out shortterm))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            bool flag = (((this.indicator.pen1.Color == this.colorComboBox1.SelectedColor) && (this.indicator.pen2.Color == this.colorComboBox2.SelectedColor)) && (this.indicator.pen3.Color == this.colorComboBox3.SelectedColor)) && (this.indicator.nDays == days);
             if (!flag)
             {
                 this.indicator.IsParaChanged = true;
             }
-            // Fields are written in this order. If a later int.Parse fails, the fields written
-            // before it keep their new values.
-            this.indicator.nDays = ushort.Parse(this.textBox5.Text);
+            // Fields are written in this order, after all values have been parsed.
+            this.indicator.nDays = days;
             this.indicator.pen1.Color = this.colorComboBox1.SelectedColor;
             this.indicator.pen2.Color = this.colorComboBox2.SelectedColor;
             this.indicator.pen3.Color = this.colorComboBox3.SelectedColor;
-            this.indicator.Longterm = int.Parse(this.textBox6.Text);
-            this.indicator.Midterm = int.Parse(this.textBox7.Text);
-            this.indicator.Shortterm = int.Parse(this.textBox8.Text);
+            this.indicator.Longterm = longterm;
+            this.indicator.Midterm = midterm;
+            this.indicator.Shortterm = shortterm;
             // The list position is cast to KType, so the item order must follow the enum order.
             this.indicator.ktype = (KType) this.comboBox10.SelectedIndex;
             this.DialogResult = DialogResult.OK;
