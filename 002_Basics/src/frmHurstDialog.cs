@@ -345,23 +345,34 @@ namespace Basics
 
 		private void BtOk_Click(object sender, EventArgs e)
 		{
+            ushort nDays;
+            int longterm, midterm, shortterm;
+            if (!ushort.TryParse(textBox_Nday.Text, out nDays) ||
+                !int.TryParse(txtLongterm.Text, out longterm) ||
+                !int.TryParse(txtMidterm.Text, out midterm) ||
+                !int.TryParse(txtShortterm.Text, out shortterm))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+
             // Only the period, source series and colour count as a change here. The three terms
             // and the candle period are saved below without setting IsParaChanged.
-            if (indicator.nDays != ushort.Parse(textBox_Nday.Text) ||
+            if (indicator.nDays != nDays ||
                 (int)indicator.targetData != comboBox_TargeData.SelectedIndex ||
                 indicator.pen1.Color != colorComboBox1.SelectedColor)
             {
                 indicator.IsParaChanged = true;
             }
             
-			// Each Parse throws on empty, non-numeric or out-of-range text. If int.Parse fails,
-			// the fields assigned above it are already written and the dialog stays open.
-			indicator.nDays = ushort.Parse(textBox_Nday.Text);
+			// All text boxes are parsed above; on empty, non-numeric or out-of-range text
+			// nothing is written and the dialog stays open.
+			indicator.nDays = nDays;
 			indicator.targetData = (TargetData)comboBox_TargeData.SelectedIndex;
 			indicator.pen1.Color = colorComboBox1.SelectedColor;
-            indicator.Longterm = int.Parse(txtLongterm.Text);
-            indicator.Midterm = int.Parse(txtMidterm.Text);
-            indicator.Shortterm = int.Parse(txtShortterm.Text);
+            indicator.Longterm = longterm;
+            indicator.Midterm = midterm;
+            indicator.Shortterm = shortterm;
             indicator.ktype = (KType)cbKtype.SelectedIndex;
 			DialogResult = DialogResult.OK;
 		}
