@@ -318,20 +318,28 @@ namespace Basics
         private void btnOK_Click(object obj, EventArgs args)
         {
             // Compare before assigning, because the old values are needed. Only days, target data
-            // and colour raise IsParaChanged, not the term lengths or period. ushort.Parse throws
-            // on empty, non-numeric or over-65535 text.
-            if (((indicator.nDays != ushort.Parse(this.txtDays.Text)) || (((int) indicator.targetData) != this.cboTargetData.SelectedIndex)) || (indicator.pen1.Color != cboColor.SelectedColor))
+            // and colour raise IsParaChanged, not the term lengths or period. All text is parsed
+            // first, so nothing is written unless every value is valid.
+            ushort nDays;
+            int longTerm, midTerm, shortTerm;
+            if (!ushort.TryParse(this.txtDays.Text, out nDays) || !int.TryParse(this.txtLongTerm.Text, out longTerm)
+                || !int.TryParse(this.txtMidTerm.Text, out midTerm) || !int.TryParse(this.txtShortTerm.Text, out shortTerm))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            if (((indicator.nDays != nDays) || (((int) indicator.targetData) != this.cboTargetData.SelectedIndex)) || (indicator.pen1.Color != cboColor.SelectedColor))
             {
                 indicator.IsParaChanged = true;
             }
-            indicator.nDays = ushort.Parse(this.txtDays.Text);
+            indicator.nDays = nDays;
             indicator.targetData = (TargetData) this.cboTargetData.SelectedIndex;
             indicator.pen1.Color = cboColor.SelectedColor;
 
-            // If int.Parse fails here, days, target data and colour are already written.
-            indicator.Longterm = int.Parse(this.txtLongTerm.Text);
-            indicator.Midterm = int.Parse(this.txtMidTerm.Text);
-            indicator.Shortterm = int.Parse(this.txtShortTerm.Text);
+            // The term lengths were already parsed above.
+            indicator.Longterm = longTerm;
+            indicator.Midterm = midTerm;
+            indicator.Shortterm = shortTerm;
             indicator.ktype = (myStockLib.KType) this.cboKType.SelectedIndex;
             this.DialogResult = DialogResult.OK;
         }
