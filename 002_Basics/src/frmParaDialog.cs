@@ -198,12 +198,18 @@ namespace Basics
 		void BtnOkClick(object sender, EventArgs e)
 		{			
 			// Comparing before assigning means IsParaChanged flips only when a value really
-			// differs. ushort.Parse throws on empty, non-numeric or out-of-range text (over
-			// 65535), before any field is written.
-			if (indicator.nDays1 != ushort.Parse(this.txtpara1.Text)|| indicator.nDays2 != ushort.Parse(this.txtPara2.Text) || (int)indicator.ktype != this.cmbAlgorithm.SelectedIndex)
+			// differs. Empty, non-numeric or out-of-range text (over 65535) is rejected
+			// before any field is written.
+			ushort days1, days2;
+			if (!ushort.TryParse(this.txtpara1.Text, out days1) || !ushort.TryParse(this.txtPara2.Text, out days2))
+			{
+				MessageBox.Show("请输入有效的数字。");
+				return;
+			}
+			if (indicator.nDays1 != days1|| indicator.nDays2 != days2 || (int)indicator.ktype != this.cmbAlgorithm.SelectedIndex)
 			  indicator.IsParaChanged = true;
-		    indicator.nDays1 = ushort.Parse(this.txtpara1.Text);
-		    indicator.nDays2 = ushort.Parse(this.txtPara2.Text);
+		    indicator.nDays1 = days1;
+		    indicator.nDays2 = days2;
 			// The selected index is cast straight to KType, so the combo items must stay in the
 			// same order as the enum values.
 			indicator.ktype = (myStockLib.KType)this.cmbAlgorithm.SelectedIndex;
