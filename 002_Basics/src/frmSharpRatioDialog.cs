@@ -347,28 +347,38 @@ namespace Basics
         public SharpRatio indicator;
         /// <summary>
         /// The comparison runs before the assignments below, so it sees the old values. Only
-        /// period, source series and colour are compared, so changing just the term lengths or bar
-        /// period leaves IsParaChanged unset. ushort.Parse throws on empty, non-numeric or
-        /// above-65535 text.
+        /// period, source series and colour are compared, as the term lengths and bar period
+        /// don't enter the calculation. If any numeric field does not parse, nothing is written
+        /// and the dialog stays open.
         /// </summary>
         void cmdOK_Click(System.Object sender, System.EventArgs e)
         {
+            ushort nDays;
+            int longterm, midterm, shortterm;
+            if (!ushort.TryParse(txtDays.Text, out nDays) ||
+                !int.TryParse(txtLongterm.Text, out longterm) ||
+                !int.TryParse(txtMidterm.Text, out midterm) ||
+                !int.TryParse(txtShortterm.Text, out shortterm))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+
             // 如果指标参数发生改变
-            if (indicator.nDays != ushort.Parse(txtDays.Text) || 
+            if (indicator.nDays != nDays || 
                 indicator.targetData != (TargetData)cmbTargetData.SelectedIndex || 
                 indicator.pen1.Color != colorComboBox1.SelectedColor)
                 indicator.IsParaChanged = true;
 
             // 设置指标所有参数
-            indicator.nDays = ushort.Parse(txtDays.Text);
+            indicator.nDays = nDays;
             indicator.targetData = (TargetData)cmbTargetData.SelectedIndex;
             indicator.pen1.Color = colorComboBox1.SelectedColor; 
 
-            // If a term parse throws here, the period, source series and colour have already been
-            // written to the indicator.
-            indicator.Longterm = int.Parse(txtLongterm.Text);
-            indicator.Midterm = int.Parse(txtMidterm.Text);
-            indicator.Shortterm = int.Parse(txtShortterm.Text);
+            // The term values were parsed above, before anything was written to the indicator.
+            indicator.Longterm = longterm;
+            indicator.Midterm = midterm;
+            indicator.Shortterm = shortterm;
             // The combo item order must match the KType values, since the selected index is cast
             // directly.
             indicator.ktype = (KType)cmbKType.SelectedIndex;
