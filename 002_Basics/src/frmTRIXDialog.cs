@@ -43,14 +43,20 @@ namespace Basics
         {
             // Compares the edited values with the indicator before anything is written back, so
             // only these four values count as a change; the bar interval is not compared.
-            bool flag = ((this.indicator.MAnDays == int.Parse(this.maDaysTextBox.Text)) && (this.indicator.nDays == double.Parse(this.DaysTextBox.Text))) && ((this.indicator.pen1.Color == this.pen1ColorComboBox.SelectedColor) && (this.indicator.pen2.Color == this.pen2ColorComboBox.SelectedColor));
+            int maDays, days;
+            if (!int.TryParse(this.maDaysTextBox.Text, out maDays) || !int.TryParse(this.DaysTextBox.Text, out days))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            bool flag = ((this.indicator.MAnDays == maDays) && (this.indicator.nDays == days)) && ((this.indicator.pen1.Color == this.pen1ColorComboBox.SelectedColor) && (this.indicator.pen2.Color == this.pen2ColorComboBox.SelectedColor));
             if (!flag)
             {
                 // The flag is only ever raised here and is cleared in Load.
                 this.indicator.IsParaChanged = true;
             }
-            this.indicator.MAnDays = int.Parse(this.maDaysTextBox.Text);
-            this.indicator.nDays = int.Parse(this.DaysTextBox.Text);
+            this.indicator.MAnDays = maDays;
+            this.indicator.nDays = days;
             this.indicator.pen1.Color = this.pen1ColorComboBox.SelectedColor;
             this.indicator.pen2.Color = this.pen2ColorComboBox.SelectedColor;
             // The list index is cast straight to KType, so the item order in kTypeComboBox must
