@@ -326,13 +326,23 @@ namespace Basics
         {
             // The comparison has to run before the assignments below, or it would always see equal
             // values. Empty, non-numeric or out-of-range text (the periods must fit 0..65535)
-            // throws here, before anything is assigned.
-            if (indicator.WR1 != ushort.Parse(txtM1.Text) ||
-                indicator.WR2 != ushort.Parse(txtM2.Text) ||
+            // keeps the dialog open, with nothing assigned.
+            ushort m1, m2;
+            double buy, sell;
+            if (!ushort.TryParse(txtM1.Text, out m1) ||
+                !ushort.TryParse(txtM2.Text, out m2) ||
+                !double.TryParse(txtBuyValue.Text, out buy) ||
+                !double.TryParse(txtSellValue.Text, out sell))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            if (indicator.WR1 != m1 ||
+                indicator.WR2 != m2 ||
                 indicator.pen1.Color != ccblPen1.SelectedColor ||
                 indicator.pen2.Color != ccblPen2.SelectedColor ||
-                indicator.buyValue != double.Parse(txtBuyValue.Text) ||
-                indicator.sellValue != double.Parse(txtSellValue.Text) 
+                indicator.buyValue != buy ||
+                indicator.sellValue != sell 
                 
 
                 )
@@ -342,10 +352,10 @@ namespace Basics
                 indicator.IsParaChanged = true;
             }
 
-            indicator.WR1 = ushort.Parse(txtM1.Text);
-            indicator.WR2 = ushort.Parse(txtM2.Text);
-            indicator.buyValue = double.Parse(txtBuyValue.Text);
-            indicator.sellValue = double.Parse(txtSellValue.Text);
+            indicator.WR1 = m1;
+            indicator.WR2 = m2;
+            indicator.buyValue = buy;
+            indicator.sellValue = sell;
             indicator.pen1.Color = (ccblPen1.SelectedColor);
             indicator.pen2.Color = (ccblPen2.SelectedColor);
             // The combo items must be listed in the same order as the KType values, because the
