@@ -429,14 +429,14 @@ namespace myStockLib
 			List<XdrData> lstXdr = xdrLoader.Load(this);
 			for(int iXdrIdx = lstXdr.Count - 1; iXdrIdx >= 0; --iXdrIdx)
 			{
-				// 删除早于历史数据的复权记录
-				if(kdaily[0].Time >= lstXdr[iXdrIdx].Time)
+				// 删除早于历史数据的复权记录, and those after the last bar, which no bar reaches
+				if(kdaily[0].Time >= lstXdr[iXdrIdx].Time || kdaily[kdaily.Count - 1].Time < lstXdr[iXdrIdx].Time)
 					lstXdr.RemoveAt(iXdrIdx);
 			}
 
 			if(lstXdr.Count > 0)
 			{
-				// An entry stays 0 if no daily bar reaches its record's time.
+				// Every remaining record has a daily bar at or after its time.
 				int[] rightPoints = new int[lstXdr.Count];
 				for(int rpCalc = 0; rpCalc < lstXdr.Count; ++rpCalc)
 				{
@@ -683,7 +683,7 @@ namespace myStockLib
 
 		public float ShareCountCorp
 		{
-			get { return (Finance != null) ? Finance.ShareCountNational : 0f; }
+			get { return (Finance != null) ? Finance.ShareCountCorp : 0f; }
 		}
 
 		public float ProfitPsud
