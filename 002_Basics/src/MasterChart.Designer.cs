@@ -165,7 +165,7 @@ namespace Basics
         protected override void OnMouseDown(MouseEventArgs e)
         {
             this.Focus();
-            base.OnMouseUp(e);
+            base.OnMouseDown(e);
             flag = true;
             Cursor.Current = Cursors.SizeAll;
             tp = this.PointToClient(Control.MousePosition);

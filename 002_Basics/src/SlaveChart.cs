@@ -199,7 +199,7 @@ namespace Basics
         {
             this.Focus();
 
-            base.OnMouseUp(e);
+            base.OnMouseDown(e);
 
             
                 mousedown = true;
