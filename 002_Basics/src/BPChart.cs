@@ -243,6 +243,7 @@ namespace Basics
 				{			
 					// application started
 					ForceRedrawOnce = true;	 
+					m_rb.Dispose();
 					m_rb = new Bitmap(this.Width, this.Height);	
 					fnd.bufferBmp0 = new Bitmap(this.Width,this.Height);
 				}

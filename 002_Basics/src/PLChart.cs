@@ -129,6 +129,8 @@ namespace Basics {
                     // forced.
                     if ((this.chartBitmap.Width != base.Width) || (this.chartBitmap.Height != base.Height)) {
                         this.ForceRedrawOnce = true;
+                        this.chartBitmap.Dispose();
+                        this.backBitmap.Dispose();
                         this.chartBitmap = new Bitmap(base.Width, base.Height);
                         this.backBitmap = new Bitmap(base.Width, base.Height);
                     }

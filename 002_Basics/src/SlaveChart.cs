@@ -118,6 +118,8 @@ namespace Basics
                     // A new bitmap is blank, so force a full render even if Start and End did not
                     // change.
                     ForceRedrawOnce = true;
+                    bmp.Dispose();
+                    bmp_default.Dispose();
                     bmp = new Bitmap(this.Width, this.Height);
                     bmp_default = new Bitmap(this.Width, this.Height);
                 }
