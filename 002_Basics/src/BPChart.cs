@@ -737,6 +737,11 @@ namespace Basics
 		{
 			// A positive speed comes from a rightward drag and moves the view toward the start.
 			// Each tick shifts a tenth of panSize and stops at an edge.
+			if(panSize/10 == 0)
+			{
+				inertiaTimer.Enabled = false;
+				return;
+			}
 			if(panSpeed > 0)
 			{	
 				Move2Start(panSize/10);

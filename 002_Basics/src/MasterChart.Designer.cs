@@ -510,6 +510,11 @@ namespace Basics
 
         private void mTimer_Tick(object sender, EventArgs e)
         {
+            if (maxPan / 10 == 0)
+            {
+                mTimer.Enabled = false;
+                return;
+            }
             if (speed > 0)
             {
                 Move2Start(maxPan / 10);   //100毫秒刷新一次，模拟匀速滚动

@@ -387,9 +387,13 @@ namespace Basics {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void playTimer_Tick(object sender, EventArgs e) {
+            // The step is playShift / 10 bars, so a playShift below 10 stops the timer.
+            if (this.playShift / 10 == 0) {
+                this.playTimer.Enabled = false;
+                return;
+            }
             if (this.playSpeed > 0) {
-                // Positive speed scrolls toward the start and stops at Start 0. The step is
-                // playShift / 10 bars, so a playShift below 10 gives a step of zero.
+                // Positive speed scrolls toward the start and stops at Start 0.
                 this.Move2Start(this.playShift / 10);
                 if (this.Start == 0) {
                     this.playTimer.Enabled = false;

@@ -483,6 +483,11 @@ namespace Basics
         /// </summary>
         private void Timer_OctupusPlay(object sender, EventArgs e)
         {
+            if (distspan / 10 == 0)
+            {
+                timer_play.Enabled = false;
+                return;
+            }
             if (timespan > 0)
             {
                 Move2Start(distspan / 10);
