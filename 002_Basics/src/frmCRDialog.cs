@@ -19,12 +19,19 @@ namespace Basics
         private void button3_Click(object sender, EventArgs e)
         {
             // Every field is parsed here, before anything is assigned, so an empty, non-numeric or
-            // out-of-range (0..65535) entry throws before the indicator is modified.
-            bool noChanged = indicator.nDays == ushort.Parse(txtDates.Text)
-                && indicator.M1 == ushort.Parse(txtM1.Text)
-                && indicator.M2 == ushort.Parse(txtM2.Text)
-                && indicator.M3 == ushort.Parse(txtM3.Text)
-                && indicator.M4 == ushort.Parse(txtM4.Text)
+            // out-of-range (0..65535) entry keeps the dialog open with the indicator unchanged.
+            ushort days, m1, m2, m3, m4;
+            if (!ushort.TryParse(txtDates.Text, out days) || !ushort.TryParse(txtM1.Text, out m1) || !ushort.TryParse(txtM2.Text, out m2)
+                || !ushort.TryParse(txtM3.Text, out m3) || !ushort.TryParse(txtM4.Text, out m4))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            bool noChanged = indicator.nDays == days
+                && indicator.M1 == m1
+                && indicator.M2 == m2
+                && indicator.M3 == m3
+                && indicator.M4 == m4
                 && indicator.pen1.Color == this.cbox1.SelectedColor
                 && indicator.pen2.Color == this.cbox2.SelectedColor
                 && indicator.pen3.Color == this.cbox3.SelectedColor
@@ -37,11 +44,11 @@ namespace Basics
             }
 
             //将各控件中的数据取出
-            indicator.nDays = ushort.Parse(txtDates.Text);
-            indicator.M1 = ushort.Parse(txtM1.Text);
-            indicator.M2 = ushort.Parse(txtM2.Text);
-            indicator.M3 = ushort.Parse(txtM3.Text);
-            indicator.M4 = ushort.Parse(txtM4.Text);
+            indicator.nDays = days;
+            indicator.M1 = m1;
+            indicator.M2 = m2;
+            indicator.M3 = m3;
+            indicator.M4 = m4;
             
             indicator.pen1.Color = this.cbox1.SelectedColor;
             indicator.pen2.Color = this.cbox2.SelectedColor;

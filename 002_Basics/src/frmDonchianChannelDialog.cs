@@ -306,17 +306,24 @@ namespace Basics
 		{
 			// Compare before the assignments below overwrite the old values. Only the days and the
 			// two colours count, so editing just the terms or the interval leaves IsParaChanged
-			// unchanged.
-			if(indicator.pen1.Color != colorLower.SelectedColor || indicator.pen2.Color != colorUpper.SelectedColor || indicator.nDays != ushort.Parse(numDay.Text))
+			// unchanged. Empty, non-numeric or out-of-range text keeps the dialog open before
+			// anything is written.
+			ushort days;
+			int longterm, midterm, shortterm;
+			if(!ushort.TryParse(numDay.Text, out days) || !int.TryParse(Longterm.Text, out longterm)
+				|| !int.TryParse(Midterm.Text, out midterm) || !int.TryParse(Shortterm.Text, out shortterm))
+			{
+				MessageBox.Show("请输入有效的数字。");
+				return;
+			}
+			if(indicator.pen1.Color != colorLower.SelectedColor || indicator.pen2.Color != colorUpper.SelectedColor || indicator.nDays != days)
 				indicator.IsParaChanged=true;
-			// Parse throws on empty, non-numeric or out-of-range text before DialogResult is set,
-			// so the dialog stays open.
-			indicator.nDays = ushort.Parse(numDay.Text);
+			indicator.nDays = days;
 			indicator.pen1.Color = colorLower.SelectedColor;
 			indicator.pen2.Color = colorUpper.SelectedColor;
-			indicator.Longterm = int.Parse(Longterm.Text);
-			indicator.Midterm = int.Parse(Midterm.Text);
-			indicator.Shortterm = int.Parse(Shortterm.Text);
+			indicator.Longterm = longterm;
+			indicator.Midterm = midterm;
+			indicator.Shortterm = shortterm;
 			// Assumes the combo items are listed in KType order.
 			indicator.ktype = (KType)cmbKtype.SelectedIndex;
 			this.DialogResult = DialogResult.OK;

@@ -25,27 +25,38 @@ namespace Basics
  
 			// Only the day count, target data, both colours and both trigger values decide
 			// IsParaChanged; the three terms and the period are written below without touching it.
-			bool isnochanged = (indicator.nDays == ushort.Parse(txtDays.Text)) &&					
+			// Empty, non-numeric or out-of-range text keeps the dialog open before anything is
+			// written.
+			ushort days;
+			double buy, sell;
+			int longterm, midterm, shortterm;
+			if (!ushort.TryParse(txtDays.Text, out days) || !double.TryParse(txtBuyValue.Text, out buy) || !double.TryParse(txtSellValue.Text, out sell)
+				|| !int.TryParse(txtLongterm.Text, out longterm) || !int.TryParse(txtMidterm.Text, out midterm) || !int.TryParse(txtShortterm.Text, out shortterm))
+			{
+				MessageBox.Show("请输入有效的数字。");
+				return;
+			}
+			bool isnochanged = (indicator.nDays == days) &&					
 				(((int)indicator.targetData) == cmbTargetData.SelectedIndex) &&
 				(indicator.pen1.Color == colorCurve.SelectedColor) &&
 				(indicator.pen2.Color == colorRedLine.SelectedColor)&&
-				(indicator.buyvalue == double.Parse(txtBuyValue.Text))&&
-				(indicator.sellvalue == double.Parse(txtSellValue.Text));
+				(indicator.buyvalue == buy)&&
+				(indicator.sellvalue == sell);
 			if (!isnochanged)
 			{
 				indicator.IsParaChanged = true;
 			}
-			indicator.nDays = ushort.Parse(txtDays.Text);		
+			indicator.nDays = days;		
 			// The cast relies on the combo items being listed in the same order as TargetData;
 			// with no selection the index is -1.
 			indicator.targetData = ((TargetData)cmbTargetData.SelectedIndex);
 			indicator.pen1.Color = colorCurve.SelectedColor;
 			indicator.pen2.Color = colorRedLine.SelectedColor;	
-			indicator.buyvalue = double.Parse(txtBuyValue.Text);
-			indicator.sellvalue = double.Parse(txtSellValue.Text);
-			indicator.Longterm = int.Parse(txtLongterm.Text);
-			indicator.Midterm = int.Parse(txtMidterm.Text);
-			indicator.Shortterm = int.Parse(txtShortterm.Text);
+			indicator.buyvalue = buy;
+			indicator.sellvalue = sell;
+			indicator.Longterm = longterm;
+			indicator.Midterm = midterm;
+			indicator.Shortterm = shortterm;
 			// The period items must likewise follow the order of KType.
 			indicator.ktype = (myStockLib.KType)cmbKType.SelectedIndex;
 			this.DialogResult = DialogResult.OK;

@@ -329,28 +329,37 @@ namespace Basics
 		{
 			// Only period, data source, colour and the two thresholds set IsParaChanged. Changes
 			// to the terms or Ktype are saved below without setting it. Text that fails to parse
-			// throws here, before any field is assigned.
-			if((indicator.nDays != ushort.Parse(textBoxPenWidth.Text)) ||
+			// keeps the dialog open, before any field is assigned.
+			ushort days;
+			double buy, sell;
+			int longterm, midterm, shortterm;
+			if(!ushort.TryParse(textBoxPenWidth.Text, out days) || !double.TryParse(textBoxBuyValue.Text, out buy) || !double.TryParse(textBoxSellValue.Text, out sell)
+				|| !int.TryParse(textBoxLongterm.Text, out longterm) || !int.TryParse(textBoxMidterm.Text, out midterm) || !int.TryParse(textBoxShortterm.Text, out shortterm))
+			{
+				MessageBox.Show("请输入有效的数字。");
+				return;
+			}
+			if((indicator.nDays != days) ||
 			   ((int)indicator.targetData != comboBox1.SelectedIndex) ||
 			   (indicator.pen1.Color != colorComBox.SelectedColor) ||
-			   (indicator.buyvalue != double.Parse(textBoxBuyValue.Text)) ||
-			   (indicator.sellvalue != double.Parse(textBoxSellValue.Text))
+			   (indicator.buyvalue != buy) ||
+			   (indicator.sellvalue != sell)
 			   )
 			{
 				indicator.IsParaChanged = true;
 			}
-			indicator.nDays = ushort.Parse(textBoxPenWidth.Text);
+			indicator.nDays = days;
 			// The item order in comboBox1 must match the TargetData values, since the index is
 			// cast directly.
 			indicator.targetData = (Basics.TargetData)comboBox1.SelectedIndex;
 			indicator.pen1.Color = colorComBox.SelectedColor;
 
-			indicator.buyvalue = double.Parse(textBoxBuyValue.Text);
-			indicator.sellvalue = double.Parse(textBoxSellValue.Text);
+			indicator.buyvalue = buy;
+			indicator.sellvalue = sell;
 			
-			indicator.Longterm = int.Parse(textBoxLongterm.Text);
-			indicator.Midterm = int.Parse(textBoxMidterm.Text);
-			indicator.Shortterm = int.Parse(textBoxShortterm.Text);
+			indicator.Longterm = longterm;
+			indicator.Midterm = midterm;
+			indicator.Shortterm = shortterm;
 			
 			// The Ktype list order must match KType in the same way.
 			indicator.ktype = (myStockLib.KType)comboBoxKtype.SelectedIndex ;

@@ -52,21 +52,29 @@ namespace Basics
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Every entry is parsed here before anything is written, so text that fails to parse
-            // throws and leaves the indicator unchanged. The periods must fit a ushort here, so a
-            // negative value throws.
-            bool flag = ((((((this.indicator.Slowing == ushort.Parse(this.txtSlowing.Text)) && (this.indicator.KPeriod == ushort.Parse(this.txtKPeriod.Text))) && ((this.indicator.DPeriod == ushort.Parse(this.txtDPeriod.Text)) && (this.indicator.IsDrawPOI == this.chkIPOI.Checked))) && (((this.indicator.buyValue == double.Parse(this.txtdBuy.Text)) && (this.indicator.sellValue == double.Parse(this.txtdSell.Text))) && (this.indicator.pen1.Color == this.cboPriceUpLine.SelectedColor))) && (this.indicator.pen2.Color == this.cboPriceLine.SelectedColor)));
+            // keeps the dialog open and leaves the indicator unchanged. The periods must fit a
+            // ushort here, so a negative value is refused.
+            ushort slowing, kPeriod, dPeriod;
+            double buy, sell;
+            if (!ushort.TryParse(this.txtSlowing.Text, out slowing) || !ushort.TryParse(this.txtKPeriod.Text, out kPeriod) || !ushort.TryParse(this.txtDPeriod.Text, out dPeriod)
+                || !double.TryParse(this.txtdBuy.Text, out buy) || !double.TryParse(this.txtdSell.Text, out sell))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+            bool flag = ((((((this.indicator.Slowing == slowing) && (this.indicator.KPeriod == kPeriod)) && ((this.indicator.DPeriod == dPeriod) && (this.indicator.IsDrawPOI == this.chkIPOI.Checked))) && (((this.indicator.buyValue == buy) && (this.indicator.sellValue == sell)) && (this.indicator.pen1.Color == this.cboPriceUpLine.SelectedColor))) && (this.indicator.pen2.Color == this.cboPriceLine.SelectedColor)));
             // This only ever sets the flag. Load clears it, so it records any change since the
             // dialog opened, even across repeated applies.
             if (!flag)
             {
                 this.indicator.IsParaChanged = true;
             }
-            this.indicator.Slowing = int.Parse(this.txtSlowing.Text);
-            this.indicator.KPeriod = int.Parse(this.txtKPeriod.Text);
-            this.indicator.DPeriod = int.Parse(this.txtDPeriod.Text);
+            this.indicator.Slowing = slowing;
+            this.indicator.KPeriod = kPeriod;
+            this.indicator.DPeriod = dPeriod;
             this.indicator.IsDrawPOI = this.chkIPOI.Checked;
-            this.indicator.buyValue = double.Parse(this.txtdBuy.Text);
-            this.indicator.sellValue = double.Parse(this.txtdSell.Text);
+            this.indicator.buyValue = buy;
+            this.indicator.sellValue = sell;
             this.indicator.pen1.Color = this.cboPriceUpLine.SelectedColor;
             this.indicator.pen2.Color = this.cboPriceLine.SelectedColor;
             // The index is cast straight to KType, so the order of the cboKType items must match

@@ -42,10 +42,16 @@ namespace Basics
 		{
 			
 
-			// All three fields are parsed before anything is assigned, so text that ushort.Parse
-			// rejects (non-numeric, negative, above 65535) throws here and leaves the indicator
-			// untouched.
-			bool flag = indicator.nDays1 == ushort.Parse(this.txtNDays1.Text) && indicator.nDays2 == ushort.Parse(this.txtNDays2.Text) && indicator.MAnDays==ushort.Parse(this.txtCandleMA.Text);
+			// All three fields are parsed before anything is assigned, so text that ushort.TryParse
+			// rejects (non-numeric, negative, above 65535) keeps the dialog open and leaves the
+			// indicator untouched.
+			ushort days1, days2, maDays;
+			if (!ushort.TryParse(this.txtNDays1.Text, out days1) || !ushort.TryParse(this.txtNDays2.Text, out days2) || !ushort.TryParse(this.txtCandleMA.Text, out maDays))
+			{
+				MessageBox.Show("请输入有效的数字。");
+				return;
+			}
+			bool flag = indicator.nDays1 == days1 && indicator.nDays2 == days2 && indicator.MAnDays==maDays;
 			flag = flag && (indicator.pen1.Color == colorComboBox1.SelectedColor) && (indicator.pen2.Color == colorComboBox2.SelectedColor);
 			if (!flag)
 			{
@@ -53,9 +59,9 @@ namespace Basics
 				// this dialog session. The bar period is not part of the comparison.
 				indicator.IsParaChanged = true;
 			}
-            indicator.nDays1 = ushort.Parse(this.txtNDays1.Text);
-            indicator.nDays2 = ushort.Parse(this.txtNDays2.Text);
-			indicator.MAnDays = ushort.Parse(this.txtCandleMA.Text);
+            indicator.nDays1 = days1;
+            indicator.nDays2 = days2;
+			indicator.MAnDays = maDays;
 			
 			// This cast relies on the combo items being listed in the same order as the KType
 			// values.

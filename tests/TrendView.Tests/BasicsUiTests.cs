@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TrendView.Tests
 {
-    public class BasicsUiTests
+    public class BasicsUiTests : FormTests
     {
         static void Pick(ComboBox box, string item)
         {
@@ -24,6 +24,11 @@ namespace TrendView.Tests
             {
                 dlg.indicator = zdzb;
                 dlg.Show();
+                // Text that is not a number keeps the dialog open with a notice.
+                TestData.Find<TextBox>(dlg, "txtNDays1").Text = "3x";
+                dlg.Controls.OfType<Button>().First(b => b.Text == "确认").PerformClick();
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+                Assert.Single(Notices);
                 TestData.Find<TextBox>(dlg, "txtNDays1").Text = "33";
                 Pick(TestData.Find<ComboBox>(dlg, "comboBox1"), "年线");
                 // 确认 applies; it used to be wired to the cancel handler.
