@@ -39,7 +39,7 @@ namespace Basics {
             this.chartMenu.Items.AddRange(new ToolStripItem[] { this.saveMenuItem });
             this.chartMenu.Name = "contextMenuStrip1";
             this.chartMenu.Size = new Size(153, 48);
-            this.saveMenuItem.Image = Basics.Properties.Resources.kOgadDT0u();
+            this.saveMenuItem.Image = Basics.Properties.Resources.SavePicture;
             this.saveMenuItem.Name = "saveToolStripMenuItem";
             this.saveMenuItem.Size = new Size(152, 0x16);
             this.saveMenuItem.Text = "Save";

@@ -1514,13 +1514,13 @@ namespace Basics
                             if (dataPOI[i] > 0)
                             {
                                 float yy = converter.Value2Pix(dataHigh[xl]);
-                                gg.DrawImageUnscaled(Basics.Properties.Resources.flXXtvUIk, (int)xpos - 5, (int)yy - 13);
+                                gg.DrawImageUnscaled(Basics.Properties.Resources.b, (int)xpos - 5, (int)yy - 13);
                                 gg.DrawString(@"卸杜", font, brush, (int)xpos - 10, (int)yy - 28);
                             }
                             else
                             {
                                 float yy = converter.Value2Pix(dataLow[xl]);
-                                gg.DrawImageUnscaled(Basics.Properties.Resources.rV7SMvGKp, (int)xpos - 5, (int)yy + 5);
+                                gg.DrawImageUnscaled(Basics.Properties.Resources.s, (int)xpos - 5, (int)yy + 5);
                                 gg.DrawString(@"卸妙", font, brush, (int)xpos - 10, (int)yy + 18);
                             }
                         }

@@ -23,13 +23,6 @@ namespace Basics.Properties
         // 买卖点标记（指标与主图的 POI）
         internal static Bitmap b { get { return Blank(10); } }
         internal static Bitmap s { get { return Blank(10); } }
-        internal static Bitmap flXXtvUIk { get { return Blank(10); } }
-        internal static Bitmap rV7SMvGKp { get { return Blank(10); } }
-
-        internal static Bitmap kOgadDT0u()
-        {
-            return Blank(16);
-        }
 
         internal static string white { get { return "没有数据"; } }
         internal static string deleteslave { get { return "删除"; } }
