@@ -110,7 +110,7 @@ namespace Basics
             //
             // timer_play
             //
-            this.timer_play.Tick += new System.EventHandler(this.Timer_OctupusPlay);
+            this.timer_play.Tick += new System.EventHandler(this.timer_play_Tick);
             //
             //this
             //

@@ -448,7 +448,7 @@ namespace Basics
         }
 
         /// <summary>
-        /// The sign of speed picks the direction as in Timer_OctupusPlay, and its size the step:
+        /// The sign of speed picks the direction as in timer_play_Tick, and its size the step:
         /// speed 50 moves 5 bars per tick.
         /// </summary>
         public void Play(int speed)
@@ -481,7 +481,7 @@ namespace Basics
         /// Positive timespan (a drag to the right) moves toward index 0, otherwise toward the last
         /// bar. Each tick moves distspan / 10 bars and the timer stops at either end.
         /// </summary>
-        private void Timer_OctupusPlay(object sender, EventArgs e)
+        private void timer_play_Tick(object sender, EventArgs e)
         {
             if (distspan / 10 == 0)
             {
