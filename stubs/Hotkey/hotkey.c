@@ -10,7 +10,8 @@
  * Mono's XplatUI.PostMessage, so the program's message loop and its message filters receive it.
  * As on Windows, a combination that a live window holds can't be registered again; the keys of a
  * destroyed window are released. The thread joins the runtime through its embedding API, as the
- * quote driver stand-in does, for each message it posts.
+ * quote driver stand-in does, for each message it posts; between posts it stays in a GC-safe
+ * region, so that a collection does not wait for a thread that only waits on the display.
  */
 #define _GNU_SOURCE
 #include <X11/Xlib.h>
@@ -28,6 +29,8 @@ typedef void *(*fn_pp)(void *);
 typedef void *(*fn_class_from_name)(void *, const char *, const char *);
 typedef void *(*fn_method_from_name)(void *, const char *, int);
 typedef void *(*fn_invoke)(void *, void *, void **, void **);
+typedef void *(*fn_enter)(void **);
+typedef void (*fn_exit)(void *, void **);
 
 typedef struct { void *hWnd; int id; unsigned modifiers, key, mask; KeyCode code; } HotKey;
 
@@ -65,6 +68,9 @@ static void drop(int i)
 static void *watch(void *arg)
 {
     fn_pp attach = (fn_pp)sym("mono_thread_attach"), detach = (fn_pp)sym("mono_thread_detach");
+    fn_enter enterSafe = (fn_enter)sym("mono_threads_enter_gc_safe_region");
+    fn_exit exitSafe = (fn_exit)sym("mono_threads_exit_gc_safe_region");
+    void *stack, *safe = NULL;
     (void)arg;
     for (;;) {
         struct pollfd p = { ConnectionNumber(display), POLLIN, 0 };
@@ -83,9 +89,12 @@ static void *watch(void *arg)
                 intptr_t wParam = k->id, lParam = (intptr_t)(k->key << 16 | k->modifiers);
                 void *post[4] = { &k->hWnd, &msg, &wParam, &lParam }, *exc = NULL;
                 /* Joins the runtime only to post, so the thread never holds up a domain unload. */
+                if (safe != NULL)
+                    exitSafe(safe, &stack);
                 void *thread = attach(domain);
                 invoke(postMessage, NULL, post, &exc);
                 detach(thread);
+                safe = enterSafe(&stack);
             }
         }
         pthread_mutex_unlock(&lock);
