@@ -29,6 +29,16 @@ namespace TrendView
             // progress, and is cleared only at the end.
             if (IsRecognizing == true) return;
 
+            // Window and check sizes come from the combo text. Text that is not a number, or sizes
+            // that leave the series no stretch before the latest window, get a notice and no run.
+            int windowSize, checkSize;
+            if (!Int32.TryParse(comboLogLevel.Text, out windowSize) || !Int32.TryParse(checkSizeComboBox.Text, out checkSize)
+                || Document.stock.dataClose.Count <= windowSize + checkSize)
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
+
             IsRecognizing = true;
             if (normalizeMode1Radio.Checked == true)
                 Document.stock.NormalizeFunc = 1;
@@ -45,10 +55,8 @@ namespace TrendView
             if (distanceMode3Radio.Checked == true)
                 Document.stock.DistanceFunc = 3;
 
-            // Window and check sizes come from the combo text. Non-numeric text throws
-            // FormatException.
-            Document.stock.PatternRecognizewindowsize = Int32.Parse(comboLogLevel.Text);
-            Document.stock.RecognizeChecksize = Int32.Parse(checkSizeComboBox.Text);
+            Document.stock.PatternRecognizewindowsize = windowSize;
+            Document.stock.RecognizeChecksize = checkSize;
             Document.stock.Recognize();
 
             // The view only widens. Start moves back to the match, and End reaches the last point
@@ -89,8 +97,8 @@ namespace TrendView
             chartTertiary.End = dataClose.Count - 1;
             chartTertiary.fnd.PatternIdx = 0;
             chartTertiary.fnd.IsDrawRecognize = true;
-            chartTertiary.fnd.PatternRecognizewindowsize = Int32.Parse(comboLogLevel.Text);
-            chartTertiary.fnd.RecognizeChecksize = Int32.Parse(checkSizeComboBox.Text);
+            chartTertiary.fnd.PatternRecognizewindowsize = windowSize;
+            chartTertiary.fnd.RecognizeChecksize = checkSize;
             chartTertiary.ForceRedrawOnce = true;
             chartTertiary.Draw();
 
@@ -121,8 +129,8 @@ namespace TrendView
             chartSecondary.End = cdataClose.Count - 1;
             chartSecondary.fnd.PatternIdx = 0;
             chartSecondary.fnd.IsDrawRecognize = true;
-            chartSecondary.fnd.PatternRecognizewindowsize = Int32.Parse(comboLogLevel.Text);
-            chartSecondary.fnd.RecognizeChecksize = Int32.Parse(checkSizeComboBox.Text);
+            chartSecondary.fnd.PatternRecognizewindowsize = windowSize;
+            chartSecondary.fnd.RecognizeChecksize = checkSize;
             chartSecondary.ForceRedrawOnce = true;
             chartSecondary.Draw();
             IsRecognizing = false;

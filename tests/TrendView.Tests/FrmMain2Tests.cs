@@ -192,6 +192,11 @@ namespace TrendView.Tests
             {
                 List<double> closes = Wave(200);
                 w.Load(closes);
+                // A size that is not a number gets a notice; the next run still goes ahead.
+                int notices = Notices.Count;
+                w.Get<ComboBox>("comboLogLevel").Text = "2o";
+                w.Click("buttonClearLog");
+                Assert.Equal(notices + 1, Notices.Count);
                 w.Get<ComboBox>("comboLogLevel").Text = "20";
                 w.Get<ComboBox>("checkSizeComboBox").Text = "10";
                 w.Click("buttonClearLog");
