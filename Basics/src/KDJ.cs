@@ -173,9 +173,9 @@ namespace Basics
                     max = Tool.FindMax(high);
 
                     // Stochastic value of the close within the window's low-high range, e.g. close
-                    // 15, low 10, high 20 gives 50. If high equals low, the double division gives
-                    // NaN or infinity instead of throwing.
-                    double rsv = ((close[i] - min) / (max - min)) * 100;
+                    // 15, low 10, high 20 gives 50. A window with no range (high equals low, as in
+                    // a halt) has no such value, and K stays where it was.
+                    double rsv = max > min ? ((close[i] - min) / (max - min)) * 100 : k_1;
                     // Smoothing with weights 2/3 on the previous value. From k_1 = d_1 = 50 and
                     // rsv = 80: k = 60, d = 53.33, j = 3*60 - 2*53.33 = 73.33.
                     k = (2d / 3) * k_1 + ((1d / 3) * rsv);  //k

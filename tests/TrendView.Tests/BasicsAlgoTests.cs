@@ -64,6 +64,21 @@ namespace TrendView.Tests
         }
 
         [Fact]
+        public void KdjCarriesOnAfterAHalt()
+        {
+            // Thirty bars at one price, high and low included, then a rise.
+            List<double> closes = Flat(30, 10);
+            for (int i = 1; i <= 20; i++) closes.Add(10 + i * 0.2);
+            Basics.Stock s = Chart(closes);
+            for (int i = 0; i < 30; i++) s.dataHigh[i] = s.dataLow[i] = 10;
+            KDJ kdj = new KDJ { nDays = 9, stock = s };
+            kdj.CalculateALL();
+            Assert.DoesNotContain(kdj.listK, double.IsNaN);
+            Assert.Single(kdj.dataPOI);
+            Assert.True(kdj.dataPOI[0] > 30);
+        }
+
+        [Fact]
         public void ColourSavedByAnIndicatorIsReadBack()
         {
             MovingAverage ma = new MovingAverage { nDays = 13 };
