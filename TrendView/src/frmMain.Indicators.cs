@@ -510,7 +510,7 @@ namespace TrendView
                 tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = "净值";
                 tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[5].Value = "赔率";
                 tradeGrid.Rows.Add(1);
-                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = scale.ToString("F2");
+                tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[1].Value = list.Count.ToString();
                 tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[2].Value = (rate * 100.0).ToString("F2");
                 tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[3].Value = ((actualvalue / totalvalue * 100).ToString("F2") + "%");
                 tradeGrid.Rows[tradeGrid.Rows.Count - 1].Cells[4].Value = ((listclose[listclose.Count - 1] / listclose[0] * 100).ToString("F2") + "%");

@@ -240,6 +240,8 @@ namespace TrendView.Tests
             Call("CalculateTradeStatistics");
             DataGridView trades = Field<DataGridView>("tradeGrid");
             Assert.Equal("卖出--平", trades.Rows[3].Cells[2].Value);
+            // Under the caption 交易次数: the two closed trades.
+            Assert.Equal("2", trades.Rows[6].Cells[1].Value);
             Assert.Equal(2, Field<PLChart>("profitChart").listPnL.Count);
         }
 
