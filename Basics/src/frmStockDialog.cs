@@ -532,11 +532,17 @@ namespace Basics
 
         private void btnApply_Click(object sender, EventArgs e)
         {
+            // Both editable combos are parsed before anything is stored, so text that is not a
+            // number keeps the dialog open and leaves every setting as it was.
+            double mapPanAcceleration, statKpercent;
+            if (!double.TryParse(comboBox_mapPanAcceleration.Text, out mapPanAcceleration) || !double.TryParse(comboBoxStatK.Text, out statKpercent))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
             // Compare before the assignments below overwrite the stored values. Only the ten
             // colours, grid, auto-line and drag speed can raise IsParaChanged; time/price ratio,
-            // auto-update and startup option are stored without touching it. The ||
-            // short-circuits, so the drag-speed text is parsed here only if nothing earlier
-            // differed.
+            // auto-update and startup option are stored without touching it.
             if (Stock.color1 != cbo_ma5.SelectedColor ||
                 Stock.color2 != cbo_vol.SelectedColor ||
                 Stock.color3 != cbo_ma1.SelectedColor ||
@@ -549,7 +555,7 @@ namespace Basics
                 Stock.color10 != cbo_align.SelectedColor ||
                 Stock.IsDrawGrid != checkBox_drawGrid.Checked ||
                 Stock.IsAutoLine != checkBox_AutoLine.Checked ||
-                Stock.MapPanAcceleration != double.Parse(comboBox_mapPanAcceleration.Text))
+                Stock.MapPanAcceleration != mapPanAcceleration)
                 stock.IsParaChanged = true;
 
             // Each colour index is tied to one combo (color1 to cbo_ma5, color2 to cbo_vol and so
@@ -566,11 +572,8 @@ namespace Basics
             Stock.color10 = cbo_align.SelectedColor;
             Stock.IsDrawGrid = checkBox_drawGrid.Checked;
             Stock.IsAutoLine = checkBox_AutoLine.Checked;
-            // double.Parse throws FormatException on text that isn't a number, and the combo text
-            // is editable. By then the colours, grid and auto-line are already stored and
-            // DialogResult is not set.
-            Stock.MapPanAcceleration = double.Parse(comboBox_mapPanAcceleration.Text);
-            Stock.StatKpercent = double.Parse(comboBoxStatK.Text);
+            Stock.MapPanAcceleration = mapPanAcceleration;
+            Stock.StatKpercent = statKpercent;
             Stock.IsKeepUpdated = checkBox_IsKeepUpate.Checked;
             Stock.IsAutoStartYJ = checkBox_autoStartYJ.Checked;
             // Setting DialogResult closes a modally shown dialog.

@@ -72,6 +72,23 @@ namespace TrendView.Tests
         }
 
         [Fact]
+        public void ChartSettingsStoreNothingWhenASpeedIsNotANumber()
+        {
+            Color before = Basics.Stock.color1;
+            using (frmStockDialog dlg = new frmStockDialog())
+            {
+                dlg.stock = new Basics.Stock();
+                dlg.Show();
+                TestData.Find<ColorComboBox>(dlg, "cbo_ma5").SelectedColor = before.ToArgb() == Color.Orange.ToArgb() ? Color.Red : Color.Orange;
+                TestData.Find<ComboBox>(dlg, "comboBox_mapPanAcceleration").Text = "fast";
+                TestData.Find<Button>(dlg, "btnApply").PerformClick();
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+                Assert.Single(Notices);
+            }
+            Assert.Equal(before, Basics.Stock.color1);
+        }
+
+        [Fact]
         public void TargetDataListPicksTheNamedSeries()
         {
             MovingMedian mm = new MovingMedian();
