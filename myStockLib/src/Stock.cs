@@ -297,9 +297,8 @@ namespace myStockLib
 		{
 			get
 			{
-				// The change is divided by the latest price, not the close. For example, New 11
-				// and Close 10 give 1/11, about 0.091.
-				return (New > 0 && Close > 0) ? ((New - Close) / New) : 0;
+				// The change over the previous close. For example, New 11 and Close 10 give 0.1.
+				return (New > 0 && Close > 0) ? ((New - Close) / Close) : 0;
 			}
 		}
 

@@ -122,6 +122,7 @@ namespace TrendView.Tests
 
                 Assert.Equal(new[] { "SH000001" }, StockContainer.Instance.Keys);
                 Assert.Equal(2730.5f, StockContainer.Instance["SH000001"].New);
+                Assert.Equal((2730.5f - 2700f) / 2700f, StockContainer.Instance["SH000001"].Amplitude);
                 Assert.Equal(2700f, StockData.Instance.LoadKData(index, KType.Day)[0].Close);
                 while (StockData.Instance.LoadKData(index, KType.Tick).Count == 0 && wait.ElapsedMilliseconds < 10000)
                     Application.DoEvents();
