@@ -306,8 +306,12 @@ namespace TrendView
                 return;
             }
 
-            int Id1 = Int32.Parse(lowFrequencyTextBox.Text);
-            int Id2 = Int32.Parse(highFrequencyTextBox.Text);
+            int Id1, Id2;
+            if (!Int32.TryParse(lowFrequencyTextBox.Text, out Id1) || !Int32.TryParse(highFrequencyTextBox.Text, out Id2))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
             // The stock is reset before its close series is replaced by the filtered output. The
             // main chart then shows filtered prices in place of the originals.
             Document.stock.Initial();
@@ -325,8 +329,12 @@ namespace TrendView
                 return;
             }
 
-            double Inter1 = Double.Parse(magMinTextBox.Text);
-            double Inter2 = Double.Parse(magMaxTextBox.Text);
+            double Inter1, Inter2;
+            if (!Double.TryParse(magMinTextBox.Text, out Inter1) || !Double.TryParse(magMaxTextBox.Text, out Inter2))
+            {
+                MessageBox.Show("请输入有效的数字。");
+                return;
+            }
             // In this form, fft.Data is set only in ComputeSpectrum. Rebuilding the spectrum here
             // cuts that series, not the chart's current filtered close.
             Document.fft.Process();

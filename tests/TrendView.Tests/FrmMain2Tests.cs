@@ -236,6 +236,15 @@ namespace TrendView.Tests
                 Assert.Equal(128, w.Get<Basics.ctlChart>("chartPreview").fnd.dataClose.Count);
                 Assert.Equal("128", w.Get<TextBox>("highFrequencyTextBox").Text);
 
+                // Band or magnitude text that is not a number gets a notice, and nothing is filtered.
+                int notices = Notices.Count;
+                w.Get<TextBox>("lowFrequencyTextBox").Text = "l";
+                w.Click("buttonAlarmReset");
+                w.Get<TextBox>("magMinTextBox").Text = "";
+                w.Click("buttonAlarmTest");
+                Assert.Equal(notices + 2, Notices.Count);
+                Assert.Equal(128, Document.stock.dataClose.Count);
+
                 w.Get<TextBox>("lowFrequencyTextBox").Text = "1";
                 w.Get<TextBox>("highFrequencyTextBox").Text = "10";
                 w.Click("buttonAlarmReset");
