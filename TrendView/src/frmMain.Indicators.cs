@@ -454,8 +454,8 @@ namespace TrendView
                     actualvalue = total * listclose[listclose.Count - 1];
                 }
                 // negetics collects the gains and positics the loss sizes; a zero result counts as
-                // a loss. With results +600, -200, +300: scale 4.50, rate 66.67, average win 450
-                // over average loss 200 gives 2.25.
+                // a loss. With results +600, -200, +300: rate 66.67, average win 450 over average
+                // loss 200 gives 2.25.
                 double negetics = 0.0, positics = 0.0, tradecount1 = 0;
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -470,12 +470,7 @@ namespace TrendView
                     }
                 }
                 double lose = list.Count - tradecount1;
-                double scale = 0.0;
                 // Each ratio below stays 0 when its divisor is zero.
-                if (positics != 0.0)
-                {
-                    scale = negetics / positics;
-                }
                 double rate = 0.0;
                 if (list.Count != 0)
                 {
